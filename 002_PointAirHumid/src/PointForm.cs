@@ -329,6 +329,7 @@ namespace PointAirHumid
 			// "ts/hr" mode.
 			GridViewPoint.Rows[0].Cells[1].ReadOnly=true;
 			GridViewPoint.Rows[1].Cells[1].ReadOnly=true;
+			GridViewPoint.Rows[1].Cells[1].Value=altitude.ToString("f0");
 			GridViewPoint.Rows[2].Cells[1].ReadOnly=true;
 			GridViewPoint.Rows[3].Cells[1].ReadOnly=false;
 			GridViewPoint.Rows[3].Cells[1].Style.BackColor=Color.LightGreen;
@@ -349,9 +350,8 @@ namespace PointAirHumid
             switch (SelectVariablesComboBox.SelectedIndex)
             {
                 case 0:
-					// Altitude is read back from row 1. That row is only filled by afficher, from
-					// the field set by SetAltitude, so before the first calculation an empty cell
-					// converts to 0 m.
+					// Altitude is read back from row 1, filled on Load and by afficher from the
+					// field set by SetAltitude.
 					p= pression(Convert.ToDouble(GridViewPoint.Rows[1].Cells[1].Value));
                     t = Convert.ToDouble(GridViewPoint.Rows[3].Cells[1].Value);
                     x = Convert.ToDouble(GridViewPoint.Rows[4].Cells[1].Value);

@@ -1108,7 +1108,7 @@ namespace PointAirHumid
                     isDragPoint = true;
                     double Y2;
                     // Initialiser les coordonnées
-                    pane.ReverseTransform(mousePt, out startX, out startY, out Y2);
+                    pane.ReverseTransform(mousePt, out startX, out _, out startY, out Y2);
                     if (dragCurve != null && dragCurve.IsY2Axis) startY = Y2;
 
 
@@ -1131,7 +1131,7 @@ namespace PointAirHumid
             if (isDragPoint)
             {
                 // Convertir la position de la souris en valeurs X-Y
-                pane.ReverseTransform(mousePt, out X, out Y, out Y2);
+                pane.ReverseTransform(mousePt, out X, out _, out Y, out Y2);
 
                 if (dragCurve != null && dragCurve.IsY2Axis) Y = Y2;
                 TextObj t = new TextObj();
@@ -1305,7 +1305,7 @@ namespace PointAirHumid
             if (pane != null)
             {
                 double x, y, y2;
-                pane.ReverseTransform(mousePt, out x, out y, out y2);
+                pane.ReverseTransform(mousePt, out x, out _, out y, out y2);
 
                 toolStripStatusXY.Text = "(" + x.ToString("f2") + ", " + y.ToString("f2") + ")";
 
@@ -1352,6 +1352,30 @@ namespace PointAirHumid
                     PointsProjet.Add(la.PE);
                     PointsProjet.Add(la.PS);
                 }
+        }
+
+        private void SaveToExcelButton_Click(object sender, EventArgs e)
+        {
+            saveFileDialog1.Filter = "Fichier CSV(*.csv)|*.csv";
+            saveFileDialog1.FileName = "Projet 1.csv";
+            if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+            {
+                exporter_points(saveFileDialog1.FileName);
+            }
+        }
+
+        // un point du projet par ligne, champs séparés par ';' (fichier que Excel ouvre)
+        public void exporter_points(string fichier)
+        {
+            mise_a_jour_points_projet();
+            using (StreamWriter sw = new StreamWriter(fichier, false, System.Text.Encoding.UTF8))
+            {
+                sw.WriteLine("Point;T [°C];HR [%];x [g/kg];h [kJ/kg];vs [m3/kg];T rosée [°C];T humide [°C];Pression [Pa]");
+                foreach (PointHR P in PointsProjet)
+                {
+                    sw.WriteLine(P.name + ";" + P.t.ToString("f1") + ";" + P.hr.ToString("f1") + ";" + (P.x * 1000).ToString("f2") + ";" + P.h.ToString("f2") + ";" + P.vs.ToString("f4") + ";" + P.tr.ToString("f1") + ";" + P.th.ToString("f1") + ";" + P.p.ToString("f0"));
+                }
+            }
         }
 
         private void CTAtoolStripButton_Click(object sender, EventArgs e)

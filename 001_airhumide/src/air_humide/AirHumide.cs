@@ -126,10 +126,11 @@ namespace air_humide {
 
         /// <summary>
         /// Difference between actual humidity ratio and the one implied by wet-bulb temperature tr;
-        /// its zero is the wet bulb.
+        /// its zero is the wet bulb. Over water from 0 up, over ice below.
         /// </summary>
         public double wrecherche(double t, double tr, double phi, double p) {
-            double a = ((2830 - 0.24 * tr) * ws(tr, p) - 1.006 * (t - tr)) /
+            double a = tr >= 0 ? ((2501 - 2.326 * tr) * ws(tr, p) - 1.006 * (t - tr)) / (2501 + 1.86 * t - 4.186 * tr) :
+                ((2830 - 0.24 * tr) * ws(tr, p) - 1.006 * (t - tr)) /
                 (2830 + 1.86 * t - 2.1 * tr);
             return this.w(t, phi, p) - a;
         }
