@@ -97,9 +97,10 @@ namespace PointAirHumid
 			foreach (DataGridViewColumn c in this.PCTA.Columns)
 			{
 				c.SortMode = DataGridViewColumnSortMode.NotSortable;
-				c.Width = 75;
+				c.Width = 95;
 			}
 			this.PCTA.Columns[0].Width = 110;
+			this.PCTA.Columns[5].Width = 60;
 			this.PCTA.Dock = DockStyle.Fill;
 			this.PCTA.Name = "PCTA";
 			this.PCTA.RowHeadersWidth = 4;
@@ -109,7 +110,7 @@ namespace PointAirHumid
 			// 
 			this.AutoScaleDimensions = new SizeF(6F, 13F);
 			this.AutoScaleMode = AutoScaleMode.Font;
-			this.ClientSize = new Size(520, 480);
+			this.ClientSize = new Size(600, 480);
 			this.Controls.Add(this.PCTA);
 			this.Controls.Add(this.toolStrip1);
 			this.Icon = ((Icon)(resources.GetObject("$this.Icon")));
