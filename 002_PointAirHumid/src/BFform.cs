@@ -151,6 +151,17 @@ namespace PointAirHumid
              PBF.Rows[16].Cells[0].ReadOnly = true;
              PBF.Rows[17].Cells[0].Value = "Efficacité";
              PBF.Rows[17].Cells[0].ReadOnly = true;
+             // ouvrir les colonnes PE, PS et ADP et fermer leurs cellules, comme le fait .NET :
+             // sous Mono une cellule d'une colonne en lecture seule ne peut pas être ouverte
+             PE.ReadOnly = false;
+             PS.ReadOnly = false;
+             ADP.ReadOnly = false;
+             foreach (DataGridViewRow r in PBF.Rows)
+             {
+                 r.Cells[1].ReadOnly = true;
+                 r.Cells[2].ReadOnly = true;
+                 r.Cells[3].ReadOnly = true;
+             }
              // remplir entree BF
              PBF.Rows[0].Cells[1].ReadOnly = false;
              PBF.Rows[0].Cells[1].Style.BackColor = Color.LightGreen;

@@ -58,12 +58,17 @@ namespace PointAirHumid.Tests
             }
         }
 
-        /// <summary>Fills cells given as (row, column, value).</summary>
+        /// <summary>Types into cells given as (row, column, value), as a user does: a cell that refuses the keyboard fails.</summary>
         public static void Fill(Form f, params object[] cells)
         {
             DataGridView g = Grid(f);
             for (int i = 0; i < cells.Length; i += 3)
-                g.Rows[(int)cells[i]].Cells[(int)cells[i + 1]].Value = Convert.ToString(cells[i + 2]);
+            {
+                g.CurrentCell = g.Rows[(int)cells[i]].Cells[(int)cells[i + 1]];
+                Assert.True(g.BeginEdit(true), "cell " + cells[i] + "," + cells[i + 1] + " can't be typed into");
+                g.EditingControl.Text = Convert.ToString(cells[i + 2]);
+                Assert.True(g.EndEdit());
+            }
         }
 
         public static double Cell(Form f, int row, int col)
