@@ -74,6 +74,7 @@ namespace PointAirHumid
             if (double.TryParse(textBoxAltitude.Text, out valeur))
             {
                 alt = valeur;
+                this.DialogResult = DialogResult.OK;
                 this.Close();
             }
             else

@@ -213,6 +213,7 @@ namespace PointAirHumid
             this.PBC.Size = new System.Drawing.Size(329, 396);
             this.PBC.TabIndex = 1;
             this.PBC.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.PBC_MouseDoubleClick);
+            this.PBC.CellBeginEdit += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this.PBC_CellBeginEdit);
             // 
             // Propertie
             // 
@@ -264,9 +265,8 @@ namespace PointAirHumid
 
             foreach (BatterieChaude B in Batteries)
             {
-                // FindString matches items that start with the given text, so a name is only added
-                // if no existing item has it as a prefix.
-                int pos = ComboBC.FindString(B.name);
+                // A name is only added if the combo does not hold it yet.
+                int pos = ComboBC.Items.IndexOf(B.name);
 
                 if ( pos == -1)
                 {ComboBC.Items.Add(B.name);}
@@ -362,7 +362,7 @@ namespace PointAirHumid
             else
             {
 
-            int pos = ComboBC.FindString(ComboBC.Text);
+            int pos = ComboBC.Items.IndexOf(ComboBC.Text);
 
             if (pos != -1)
             {
@@ -374,15 +374,16 @@ namespace PointAirHumid
 
                 if (nb < 0)
                 {
+                    Selection();
                     Dessiner_BC(Batterie_index);
                     toolStripButtonValidate.Enabled = false;
                 }
                 else
                 {
                     Selection();
-                    // The list entry is removed at the combo position. This assumes the combo
-                    // items and Batteries are kept in the same order.
-                    Batteries.RemoveAt(pos);
+                    // The list entry is removed at the list position found by Selection; the
+                    // combo keeps its own order.
+                    Batteries.RemoveAt(index);
 
                     int indexCourbe = myPane.CurveList.IndexOfTag(Batterie_index.name);
                     int indexTexte = this.myPane.GraphObjList.IndexOfTag(Batterie_index.name);
@@ -410,7 +411,7 @@ namespace PointAirHumid
                             myPane.GraphObjList.RemoveAt(indexTexte - 2);
                             Psychro.grf.zg1.AxisChange();
                             Psychro.grf.Refresh();
-                            pos = -1;
+                            index = -1;
 
                             Calculer_BC();
                             Batteries.Add(BatC);
@@ -437,9 +438,9 @@ namespace PointAirHumid
         private void Calculer_BC()
         {
 
-            // After a point has been picked through the double-click dialog, etat stays true, and
-            // the picked PointHR is used as the inlet instead of rebuilding it from the grid
-            // cells.
+            // After a point has been picked for the inlet through the double-click dialog, etat is
+            // true until the inlet temperature or humidity is typed, and the picked PointHR is
+            // used as the inlet instead of rebuilding it from the grid cells.
             if (!etat)
             {
                 Entree = new PointHR(Convert.ToString(PBC.Rows[0].Cells[1].Value), Convert.ToDouble(PBC.Rows[3].Cells[1].Value), Convert.ToDouble(PBC.Rows[4].Cells[1].Value), pabs);
@@ -598,6 +599,13 @@ namespace PointAirHumid
 
         }
 
+        private void PBC_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+        {
+            // A typed inlet temperature or humidity replaces the picked point.
+            if (e.ColumnIndex == 1 && (e.RowIndex == 3 || e.RowIndex == 4))
+                etat = false;
+        }
+
         private void PBC_CellValidated(object sender, DataGridViewCellEventArgs e)
         {
             Calculer_BC();
@@ -614,12 +622,15 @@ namespace PointAirHumid
             }
             else
             {
-                // The list entry is removed before the chart objects are looked up. If the curve
-                // or label is not found, the coil stays on the chart but is gone from the list.
+                // The entry leaves the list and the combo as soon as the chart objects are looked
+                // up. If the curve or label is not found, the coil stays on the chart but is gone
+                // from the list, and no stale index is left behind.
                 Batteries.RemoveAt(index);
 
                 int indexCourbe = myPane.CurveList.IndexOfTag(Batterie_index.name);
                 int indexTexte = this.myPane.GraphObjList.IndexOfTag(Batterie_index.name);
+                ComboBC.Items.Remove(ComboBC.Text);
+                index = -1;
 
                 if (indexCourbe < 0)
                 {
@@ -642,11 +653,7 @@ namespace PointAirHumid
                         Psychro.grf.zg1.AxisChange();
                         Psychro.grf.Refresh();
 
-                        // The name is removed from the combo only after the chart objects are
-                        // gone.
-                        ComboBC.Items.Remove(ComboBC.Text);
                         ComboBC.Text = "";
-                        index = -1;
 
                         // The grid is refilled only when the combo still has names. Otherwise the
                         // last values stay shown.
@@ -717,13 +724,16 @@ namespace PointAirHumid
 
                 Psychro.Pt_Proj.ShowDialog();
 
-                // The picked point becomes the inlet regardless of which column was clicked. etat
-                // then makes Calculer_BC keep it.
+                // A point picked in the inlet column becomes the inlet. etat then makes
+                // Calculer_BC keep it.
                 if (Psychro.Pt_Proj.e)
                 {
-                    Entree = Psychro.Pt_Proj.P;
                     Remplissage_point(Psychro.Pt_Proj.P, PBC.CurrentCellAddress.X);
-                    etat = true;
+                    if (PBC.CurrentCellAddress.X == 1)
+                    {
+                        Entree = Psychro.Pt_Proj.P;
+                        etat = true;
+                    }
                 }
             }
         }

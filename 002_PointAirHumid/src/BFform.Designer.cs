@@ -152,6 +152,7 @@ namespace PointAirHumid
             this.PBF.Size = new System.Drawing.Size(362, 444);
             this.PBF.TabIndex = 0;
             this.PBF.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.PBF_MouseDoubleClick);
+            this.PBF.CellBeginEdit += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this.PBF_CellBeginEdit);
             // 
             // Propriétés
             // 

@@ -76,9 +76,8 @@ namespace PointAirHumid
              foreach (BatterieFroide b in Batteries)
              {
                  {
-                     // FindString matches by prefix, so a name that is the start of one already
-                     // listed is not added to the combobox.
-                     int trouv = ComboBoxBF_Nom.FindString(b.name);
+                     // A name already listed is not added twice to the combobox.
+                     int trouv = ComboBoxBF_Nom.Items.IndexOf(b.name);
                      if (trouv == -1)
                      {
 
@@ -212,7 +211,7 @@ namespace PointAirHumid
              }
              //il faut verifier que la BF saisie existe deja dans la liste des BF que cela sont biens les memes caracteristiques
              // dans ce cas si la BF exite la dessiner
-             int trouv = ComboBoxBF_Nom.FindString(ComboBoxBF_Nom.Text);
+             int trouv = ComboBoxBF_Nom.Items.IndexOf(ComboBoxBF_Nom.Text);
              if (trouv != -1)
              {
                  // la batterie saisie existe bien
@@ -222,12 +221,14 @@ namespace PointAirHumid
                  if (index_graf < 0)
                  {
                      //on dessine uniquement  cara bf exite dans le combobox mais existe pas sur le graphe
+                     Selection();
                      Dessiner_BF(Batterie_index);
                      toolStripButtonValidate.Enabled =false;
                      return;
                  }
                  // ici la batterie existe dans le combobox et la courbe dans le graph donc il faut supprimer le corps de la batterie courbe+texte
-                 // remplacer la caracterteistique ancienne par la nouvelle
+                 // remplacer la caracterteistique ancienne par la nouvelle, si elle se calcule
+                 if (!Calculer_BF()) return;
                  Selection();
                  // Selection sets Batterie_index to the last entry whose name equals the combobox
                  // text. That is the entry removed here and searched for on the chart below. If no
@@ -267,9 +268,8 @@ namespace PointAirHumid
                  Psychro.grf.zg1.AxisChange();
                  Psychro.grf.Refresh();
                  
-                 // on calcule la nouvelle batterie
-                 trouv = -1;
-                 Calculer_BF();
+                 // on range la nouvelle batterie
+                 index = -1;
                  Batteries.Add(BatF);
                  Dessiner_BF(BatF);
                  toolStripButtonValidate.Enabled = false;
@@ -282,9 +282,9 @@ namespace PointAirHumid
              }
              else
              {  // la batterie n'existe pas dans la Combobox => ajouter à la combobox puis calculer et dessiner la nouvelle batterie
-                 //on ajoute le nom de la BF saisi a la combobox
+                 //on ajoute le nom de la BF saisi a la combobox, si elle se calcule
+                 if (!Calculer_BF()) return;
                  ComboBoxBF_Nom.Items.Add(ComboBoxBF_Nom.Text);
-                 Calculer_BF();
                  Batteries.Add(BatF);
                  Dessiner_BF(BatF);
                  toolStripButtonValidate.Enabled = false;
@@ -293,7 +293,7 @@ namespace PointAirHumid
 
          }
 
-        private void Calculer_BF()
+        private bool Calculer_BF()
         {
             // Entree BF
           if(!etat)
@@ -332,12 +332,12 @@ namespace PointAirHumid
                 ADP.Set_Name(Convert.ToString(PBF.Rows[0].Cells[3].Value));
               
                 afficher(BatF);
-               
+                return true;
             }
             else
 
                 MessageBox.Show("la température de surface de la batterie est incohérente");
-
+            return false;
         }
 
         public void Dessiner_BF(BatterieFroide f)
@@ -454,6 +454,9 @@ namespace PointAirHumid
             // Recherche bf dans les courbes
             int index_n = myPane.CurveList.IndexOfTag(Batterie_index.name);
             int index_n2 = myPane.GraphObjList.IndexOfTag(Batterie_index.name);
+            // on supprime le nom de la BF dans la ComboBox, même si la courbe manque
+            ComboBoxBF_Nom.Items.Remove(ComboBoxBF_Nom.Text);
+            index = -1;
             if (index_n < 0)
             {
                 MessageBox.Show("le point demander n'existe pas");
@@ -482,13 +485,9 @@ namespace PointAirHumid
             Psychro.grf.zg1.AxisChange();
             Psychro.grf.Refresh();
 
-            // on supprime le nom de la BF dans la ComboBox
-            ComboBoxBF_Nom.Items.Remove(ComboBoxBF_Nom.Text);
-
             // on Efface le texte du combobox
             ComboBoxBF_Nom.Text = "";
 
-            index = -1;
             // on remplit la combobox avec le premier element de la liste BF
             if (ComboBoxBF_Nom.Items.Count > 0)
             {
@@ -651,6 +650,13 @@ namespace PointAirHumid
             PBF.Rows[10].Cells[i].Value = pt.pws/1000;
         }
 
+        private void PBF_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+        {
+            // une température ou une humidité d'entrée saisie remplace le point choisi
+            if (e.ColumnIndex == 1 && (e.RowIndex == 3 || e.RowIndex == 4))
+                etat = false;
+        }
+
         private void PBF_MouseDoubleClick(object sender, MouseEventArgs e)
         {
 
@@ -663,11 +669,14 @@ namespace PointAirHumid
                 // if  no cancell...
                 if (Psychro.Pt_Proj.e == true)
                 {
-                    // Entree is replaced even when the outlet column was clicked, so a point
-                    // chosen for the outlet becomes the inlet used by Calculer_BF.
-                    Entree = Psychro.Pt_Proj.P;
+                    // Only a point chosen in the inlet column becomes the Entree used by
+                    // Calculer_BF, until its temperature or humidity is typed.
                     Remplissage_point(Psychro.Pt_Proj.P,PBF.CurrentCellAddress.X);
-                    etat=true;
+                    if (PBF.CurrentCellAddress.X == 1)
+                    {
+                        Entree = Psychro.Pt_Proj.P;
+                        etat = true;
+                    }
                 }
 
             }

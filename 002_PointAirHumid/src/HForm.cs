@@ -201,6 +201,7 @@ namespace PointAirHumid
 			this.PHU.Size = new System.Drawing.Size(292, 417);
 			this.PHU.TabIndex = 1;
 			this.PHU.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.PHU_MouseDoubleClick);
+			this.PHU.CellBeginEdit += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this.PHU_CellBeginEdit);
 			// 
 			// Propertie
 			// 
@@ -271,7 +272,7 @@ namespace PointAirHumid
 			foreach (Humidificateur C in Hums)
 			{
 				// Only names not already in the list are added, so the combo holds each name once.
-				indx = ComboBC.FindString(C.name);
+				indx = ComboBC.Items.IndexOf(C.name);
 				if (indx == -1)
 				{
 					ComboBC.Items.Add(C.name);
@@ -374,16 +375,14 @@ namespace PointAirHumid
 
 		private void toolStripButtonValidate_Click(object sender, EventArgs e)
 		{
-			// This local index hides the field index, so the field is changed here only through
-			// Selection.
+			// This local index hides the field index, so the field is read here as this.index,
+			// set by Selection.
 			int IND, index = -1;
 
 			if (ComboBC.Text == "") MessageBox.Show("Spécifier un nom pour l'humidificateur");
 			else
 			{
-				// FindString matches a case-insensitive prefix. Starting at −1 searches the whole
-				// list, so a typed name that starts an existing entry counts as found.
-				IND = ComboBC.FindString(ComboBC.Text, -1);
+				IND = ComboBC.Items.IndexOf(ComboBC.Text);
 				if (IND != -1)
 				{
 					// A curve already tagged with this name means the humidifier was drawn before.
@@ -392,13 +391,14 @@ namespace PointAirHumid
 					int in1 = myPane.CurveList.IndexOfTag(ComboBC.Text) ;
 					if (in1 < 0)
 					{
+						Selection();
 						Dessiner_Hum(Hum_index);
 						toolStripButtonValidate.Enabled = false;
 						}
 					else 
 					{
 						Selection();
-						Hums.RemoveAt(IND);
+						Hums.RemoveAt(this.index);
 						index = myPane.CurveList.IndexOfTag(Hum_index.name);
 						int index1 = myPane.GraphObjList.IndexOfTag(Hum_index.name);
 
@@ -427,7 +427,7 @@ namespace PointAirHumid
 			
 								Psychro.grf.zg1.AxisChange();
 								Psychro.grf.Refresh();
-								IND = -1;
+								this.index = -1;
 
 								Calculer_Hum();
 								Hums.Add(HUM);
@@ -453,7 +453,7 @@ namespace PointAirHumid
 			if (etat == false)
 			{
 				// When etat is true, Entree was set by the point dialog, and the inlet cells are
-				// not parsed again. Once set, it stays true for the life of the form.
+				// not parsed again, until the inlet temperature or humidity is typed.
 				Entree = new PointHR(Convert.ToString(PHU.Rows[0].Cells[1].Value), Convert.ToDouble(PHU.Rows[3].Cells[1].Value), Convert.ToDouble(PHU.Rows[4].Cells[1].Value), pabs);
 				}
 
@@ -613,11 +613,13 @@ namespace PointAirHumid
 				}
 			else 
 			{
-				// The entry leaves Hums before the chart lookups run, so a failed lookup below
-				// still leaves it removed.
+				// The entry leaves Hums and the combo as soon as the chart lookups run, so a failed
+				// lookup below still leaves it removed, with no stale index.
 				Hums.RemoveAt(index);
 				int index1 = myPane.CurveList.IndexOfTag(Hum_index.name);
 				int index2 = myPane.GraphObjList.IndexOfTag(Hum_index.name);
+				ComboBC.Items.Remove(ComboBC.Text);
+				index = -1;
 
 				if (index1 < 0)
 				{
@@ -642,9 +644,7 @@ namespace PointAirHumid
 
 						// After the current name is removed, the table shows whatever name the
 						// combo offers next.
-						ComboBC.Items.Remove(ComboBC.Text);
 						ComboBC.Text = "" ;
-						index = -1;
 
 						if (ComboBC.Items.Count > 0)
 						{
@@ -691,6 +691,13 @@ namespace PointAirHumid
 			}
 
         
+        private void PHU_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+        {
+            // A typed inlet temperature or humidity replaces the picked point.
+            if (e.ColumnIndex == 1 && (e.RowIndex == 3 || e.RowIndex == 4))
+                etat = false;
+        }
+
         private void PHU_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             // Only the point-name cells of the inlet and outlet columns open the point dialog.
@@ -700,11 +707,14 @@ namespace PointAirHumid
                 Psychro.Pt_Proj.ShowDialog();
                 if (Psychro.Pt_Proj.e)
                 {
-                    Entree = Psychro.Pt_Proj.P;
-                    // The dialog point fills the column that was double-clicked. It always becomes
-                    // Entree, even when the outlet column was clicked.
+                    // The dialog point fills the column that was double-clicked. It becomes
+                    // Entree only when the inlet column was clicked.
                     Remplissage_point(Psychro.Pt_Proj.P, PHU.CurrentCellAddress.X);
-                    etat = true;
+                    if (PHU.CurrentCellAddress.X == 1)
+                    {
+                        Entree = Psychro.Pt_Proj.P;
+                        etat = true;
+                    }
                 }
             }
         }

@@ -120,6 +120,7 @@ namespace PointAirHumid
 			this.PLA.RowHeadersWidth = 4;
 			this.PLA.TabIndex = 1;
 			this.PLA.MouseDoubleClick += new MouseEventHandler(this.PLA_MouseDoubleClick);
+			this.PLA.CellBeginEdit += new DataGridViewCellCancelEventHandler(this.PLA_CellBeginEdit);
 			// 
 			// LForm
 			// 
@@ -157,7 +158,7 @@ namespace PointAirHumid
 
 			foreach (Laveur L in Hums)
 			{
-				if (ComboBC.FindString(L.name) == -1) ComboBC.Items.Add(L.name);
+				if (ComboBC.Items.IndexOf(L.name) == -1) ComboBC.Items.Add(L.name);
 			}
 
 			string[] proprietes = { "Point", "Altitude", "Pression", "Température", "Humidité rel.", "Humidité abs.", "Enthalpie", "Volume spécifique", "T rosée", "T humide", "Pression Sat", "Pression Vap", "Laveur d'Air", "Débit d'air", "Débit massique", "Débit d'eau", "Puissance sensible" };
@@ -192,7 +193,7 @@ namespace PointAirHumid
 		private void toolStripButtonValidate_Click(object sender, EventArgs e)
 		{
 			if (ComboBC.Text == "") MessageBox.Show("Spécifier un nom pour le laveur d'air");
-			else if (ComboBC.FindString(ComboBC.Text, -1) == -1)
+			else if (ComboBC.Items.IndexOf(ComboBC.Text) == -1)
 			{
 				ComboBC.Items.Add(ComboBC.Text);
 				Calculer_Lav();
@@ -203,6 +204,7 @@ namespace PointAirHumid
 			// un laveur de ce nom est listé mais pas dessiné : on le dessine
 			else if (myPane.CurveList.IndexOfTag(ComboBC.Text) < 0)
 			{
+				Selection();
 				Dessiner_Hum(Lav_index);
 				toolStripButtonValidate.Enabled = false;
 			}
@@ -212,6 +214,7 @@ namespace PointAirHumid
 				Selection();
 				Hums.Remove(Lav_index);
 				Retirer_du_graphique(Lav_index.name);
+				index = -1;
 				Calculer_Lav();
 				Hums.Add(LAV);
 				Dessiner_Hum(LAV);
@@ -247,7 +250,8 @@ namespace PointAirHumid
 
 		private void Calculer_Lav()
 		{
-			// etat : l'entrée a été choisie dans les points du projet
+			// etat : l'entrée a été choisie dans les points du projet, et ni sa température ni son
+			// humidité n'ont été saisies depuis
 			if (!etat)
 			{
 				Entree = new PointHR(Convert.ToString(PLA.Rows[0].Cells[1].Value), Convert.ToDouble(PLA.Rows[3].Cells[1].Value), Convert.ToDouble(PLA.Rows[4].Cells[1].Value), pabs);
@@ -345,11 +349,11 @@ namespace PointAirHumid
 				return;
 			}
 			Hums.RemoveAt(index);
+			ComboBC.Items.Remove(ComboBC.Text);
+			index = -1;
 			if (Retirer_du_graphique(Lav_index.name))
 			{
-				ComboBC.Items.Remove(ComboBC.Text);
 				ComboBC.Text = "";
-				index = -1;
 				if (ComboBC.Items.Count > 0)
 				{
 					ComboBC.Focus();
@@ -390,6 +394,12 @@ namespace PointAirHumid
 			PLA.Rows[11].Cells[i].Value = (pt.pw / 1000).ToString("f4");
 		}
 
+		private void PLA_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+		{
+			// une température ou une humidité d'entrée saisie remplace le point choisi
+			if (e.ColumnIndex == 1 && (e.RowIndex == 3 || e.RowIndex == 4)) etat = false;
+		}
+
 		private void PLA_MouseDoubleClick(object sender, MouseEventArgs e)
 		{
 			// seules les cellules du nom d'entrée et de sortie ouvrent les points du projet
@@ -399,9 +409,13 @@ namespace PointAirHumid
 				Psychro.Pt_Proj.ShowDialog();
 				if (Psychro.Pt_Proj.e)
 				{
-					Entree = Psychro.Pt_Proj.P;
 					Remplissage_point(Psychro.Pt_Proj.P, PLA.CurrentCellAddress.X);
-					etat = true;
+					// seul un point choisi dans la colonne d'entrée devient l'entrée
+					if (PLA.CurrentCellAddress.X == 1)
+					{
+						Entree = Psychro.Pt_Proj.P;
+						etat = true;
+					}
 				}
 			}
 		}

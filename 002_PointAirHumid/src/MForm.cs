@@ -89,7 +89,7 @@ namespace PointAirHumid
             foreach (Melange Mel in Melanges)
             {
                 // Names already in the combo box are not added twice when the form is reloaded.
-                int findString = ComboBoxM_Nom.FindString(Mel.name);
+                int findString = ComboBoxM_Nom.Items.IndexOf(Mel.name);
                 if (findString == -1)
                     ComboBoxM_Nom.Items.Add(Mel.name);
             }
@@ -213,18 +213,19 @@ namespace PointAirHumid
             else
             {
 
-                int findString = ComboBoxM_Nom.FindString(ComboBoxM_Nom.Text);
+                int findString = ComboBoxM_Nom.Items.IndexOf(ComboBoxM_Nom.Text);
                 if (findString != -1)
                 {
                     //On supprime les element de l histogramme et du tableur
 
                     int index_melange = myPane.CurveList.IndexOfTag(ComboBoxM_Nom.Text);
 
-                    // No curve carries this name, so the stored Melange_index is drawn as it is,
-                    // without recalculation.
+                    // No curve carries this name, so the stored mix of this name is drawn as it
+                    // is, without recalculation.
                     if (index_melange < 0) //Melange n existe pas on le cree 
                     {
 
+                        Selectionner();
                         Dessiner_M(Melange_index);
 
                     }
@@ -235,9 +236,9 @@ namespace PointAirHumid
                         //selectionner le melangeindex
                         Selectionner();
 
-                        // The position found in the combo box is used as the position in Melanges,
-                        // so both lists must hold the mixes in the same order.
-                        Melanges.RemoveAt(findString); //Supprimer le mélange dans la liste des mélanges
+                        // The position found by Selectionner is used, since the combo box keeps
+                        // its own order.
+                        Melanges.RemoveAt(index); //Supprimer le mélange dans la liste des mélanges
 
                         // Curve and name label are both found by the mix name. Two mixes with the
                         // same name would make these lookups hit the first match.
@@ -273,8 +274,8 @@ namespace PointAirHumid
                                 Psychro.grf.zg1.AxisChange();
                                 Psychro.grf.Refresh();
 
-                                // findString is not read again after this.
-                                findString = -1;
+                                // The mix moves to the end of Melanges, so its old index is dropped.
+                                index = -1;
 
                                 Calculer_M(); //Actualisation des données de Mel
 
@@ -452,12 +453,14 @@ namespace PointAirHumid
             else
             {
 
-                // The mix is taken out of Melanges before its chart items are looked up. If the
-                // curve or label is not found, the list entry is already gone.
+                // The mix leaves Melanges and the combo box as soon as its chart items are looked
+                // up. If the curve or label is not found, no stale index is left behind.
                 Melanges.RemoveAt(index);//Supprimer le mélange dans la liste des mélanges
 
                 int Index_point = myPane.CurveList.IndexOfTag(Melange_index.name);
                 int index_text = myPane.GraphObjList.IndexOfTag(Melange_index.name);
+                ComboBoxM_Nom.Items.Remove(ComboBoxM_Nom.Text);
+                index = -1;
 
 
                 if (Index_point < 0)
@@ -484,11 +487,7 @@ namespace PointAirHumid
                         Psychro.grf.zg1.AxisChange();
                         Psychro.grf.Refresh();
 
-                        // The combo box entry is removed by its current text, which is expected to
-                        // be the name of the deleted mix.
-                        ComboBoxM_Nom.Items.Remove(ComboBoxM_Nom.Text);
                         ComboBoxM_Nom.Text = "";
-                        index = -1;
 
                         // The table is refilled from the list only while other mix names remain.
                         if (ComboBoxM_Nom.Items.Count > 0)

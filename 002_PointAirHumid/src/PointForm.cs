@@ -268,10 +268,9 @@ namespace PointAirHumid
             Psychro.pt=this;
 
 			// The combo is filled from points already in the list, one entry per name.
-			// FindString's prefix match can hide names that start with an earlier name.
 			foreach(PointHR Point in Points)
 			{
-				int index =ComboBoxP_Nom.FindString(Point.name,-1);
+				int index =ComboBoxP_Nom.Items.IndexOf(Point.name);
 				if(index==-1)
 					ComboBoxP_Nom.Items.Add(Point.name);
 			}
@@ -413,24 +412,24 @@ namespace PointAirHumid
 				MessageBox.Show("Spécifier le nom du point");		// If the state hasn't name
 			else
 			{
-				// FindString matches by prefix and ignores case, so a new name that starts with an
-				// existing one is taken as a duplicate.
-				int index =ComboBoxP_Nom.FindString(ComboBoxP_Nom.Text,-1);		// check if the state name exists already
+				// The local index is the combo position; the list position is the field this.index.
+				int index =ComboBoxP_Nom.Items.IndexOf(ComboBoxP_Nom.Text);		// check if the state name exists already
 				if(index!=-1)							// state name exists
 				{
-					// A name that is listed but has no curve is drawn again from Point_index. That
-					// is the last point selected, which may not be the point with this name.
+					// A name that is listed but has no curve is drawn again from the point of
+					// that name.
 					int Index_curve=myPane.CurveList.IndexOfTag(ComboBoxP_Nom.Text);
 					if (Index_curve<0)
 					{
+						Selection();
 						Dessiner_Points(Point_index);
 					}
 					else
 					{
-						// Selection sets index and Point_index from the combo text. Removal then
+						// Selection sets this.index and Point_index from the combo text. Removal then
 						// uses that list index, not the combo index found above.
 						Selection();
-						Points.RemoveAt(index);	
+						Points.RemoveAt(this.index);	
 						// The curve and the text label share the point name as tag. Both lookups
 						// return the first match, so duplicate names remove only one pair.
 						int index1=myPane.CurveList.IndexOfTag(Point_index.name);	// point
@@ -455,7 +454,7 @@ namespace PointAirHumid
 								// Only after the old curve and label are gone is the point
 								// recomputed and appended, so the list and the chart each hold one
 								// entry per name.
-								index=-1;
+								this.index=-1;
 								Calculer();
 								Points.Add(this.Point);
 								Dessiner_Points(Point);
@@ -512,11 +511,13 @@ namespace PointAirHumid
 			
 			else
 			{
-				// The entry is removed from the list before the chart objects are looked up. If
-				// the curve or label is missing, the list and the chart no longer match.
+				// The entry leaves the list and the combo as soon as the chart objects are looked
+				// up, so a missing curve or label leaves no stale index behind.
 				Points.RemoveAt(index);
 				int index1=myPane.CurveList.IndexOfTag(Point_index.name);	// point
 				int index2=myPane.GraphObjList.IndexOfTag(Point_index.name);	// text
+				ComboBoxP_Nom.Items.Remove(ComboBoxP_Nom.Text);
+				index=-1;
 				
 				if(index1 < 0)
 				{
@@ -534,9 +535,7 @@ namespace PointAirHumid
 						myPane.GraphObjList.RemoveAt(index2);
 						Psychro.grf.zg1.AxisChange();
 						Psychro.grf.Refresh();
-						ComboBoxP_Nom.Items.Remove(ComboBoxP_Nom.Text);
 						ComboBoxP_Nom.Text="";
-						index=-1;
 						// When other names remain, the grid shows the entry that matches the now
 						// empty combo text, if there is one.
 						if (ComboBoxP_Nom.Items.Count>0)
@@ -589,7 +588,14 @@ namespace PointAirHumid
         }
         private void toolStripButtonCalculer_Click( object sender, System.EventArgs e )
         {
-            Calculer();
+            try
+            {
+                Calculer();
+            }
+            catch (FormatException)
+            {
+                MessageBox.Show("Les valeurs saisies doivent être numériques");
+            }
         }
 
        

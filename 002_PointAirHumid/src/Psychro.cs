@@ -10,6 +10,7 @@ using System.Globalization;
 using System.Threading;
 
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using air_humide;
 
@@ -503,13 +504,15 @@ namespace PointAirHumid
 
         private void Psychro_Load(object sender, System.EventArgs e)
         {
-            StreamReader sr = new StreamReader("Psychro.ini");
-            couleur_de_fond = Color.FromName(sr.ReadLine());
-            couleur_de_hr = Color.FromName(sr.ReadLine());
-            couleur_de_r = Color.FromName(sr.ReadLine());
-            couleur_de_t = Color.FromName(sr.ReadLine());
-            couleur_de_h = Color.FromName(sr.ReadLine());
-            sr.Close();
+            using (StreamReader sr = new StreamReader("Psychro.ini"))
+            {
+                couleur_de_fond = Color.FromName(sr.ReadLine());
+                couleur_de_hr = Color.FromName(sr.ReadLine());
+                couleur_de_r = Color.FromName(sr.ReadLine());
+                couleur_de_t = Color.FromName(sr.ReadLine());
+                couleur_de_h = Color.FromName(sr.ReadLine());
+                sr.Close();
+            }
 
             this.Text = titre0 + ":  *.psy";
 
@@ -990,8 +993,9 @@ namespace PointAirHumid
                 {
                     s = new FileStream(openFileDialog1.FileName, FileMode.Open);
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message);
                 }
                 if (s != null)
                 {
@@ -1000,6 +1004,7 @@ namespace PointAirHumid
                     {
                         double altitude = Convert.ToDouble(w.ReadString());
                         BinaryFormatter f = new BinaryFormatter();
+                        f.Binder = new TypesDuProjet();
                         pt.Points = (ArrayList)(f.Deserialize(s));
                         BCForm.Batteries = (ArrayList)(f.Deserialize(s));
                         BFForm.Batteries = (ArrayList)(f.Deserialize(s));
@@ -1100,7 +1105,8 @@ namespace PointAirHumid
                 PointF mousePt = new PointF(e.X, e.Y);
 
 
-                if (pane.FindNearestObject(mousePt, zg1.CreateGraphics(), out dragText, out dragIndex) && dragText is TextObj)
+                using (Graphics g = zg1.CreateGraphics())
+                if (pane.FindNearestObject(mousePt, g, out dragText, out dragIndex) && dragText is TextObj)
                 {
 
                     startPt = mousePt;
@@ -1170,7 +1176,7 @@ namespace PointAirHumid
         {
 
             AltitudeSetting ADialog = new AltitudeSetting();
-            ADialog.ShowDialog();
+            if (ADialog.ShowDialog() != DialogResult.OK) return;
             double alt = ADialog.alt;
             toolStripLabelAltitude.Text = Convert.ToString(alt);
             set_p();
@@ -1404,6 +1410,21 @@ namespace PointAirHumid
             aide.StartInfo.FileName = "firefox";
             aide.StartInfo.Arguments = "http://aide.example/";
             aide.Start();
+        }
+    }
+
+    /// <summary>
+    /// N'admet dans un projet ouvert que les types qu'Enregistrer y écrit.
+    /// </summary>
+    sealed class TypesDuProjet : SerializationBinder
+    {
+        static readonly Type[] admis = { typeof(ArrayList), typeof(PointHR), typeof(BatterieChaude), typeof(BatterieFroide), typeof(Melange), typeof(Humidificateur), typeof(Laveur) };
+
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            foreach (Type t in admis)
+                if (t.FullName == typeName) return t;
+            throw new SerializationException("Type inattendu dans le projet : " + typeName);
         }
     }
 }

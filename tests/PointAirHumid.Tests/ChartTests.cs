@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using Xunit;
 using ZedGraph;
@@ -87,6 +89,13 @@ namespace PointAirHumid.Tests
                 Assert.InRange(w.p, 89850, 89900);
                 double saturation = w.zg1.GraphPane.CurveList.OfType<LineItem>().Max(c => c.Points[c.Points.Count - 1].Y);
                 Assert.True(saturation > saturation0);
+
+                // the dialog closed without Valider changes nothing, and the project stays drawn
+                Project();
+                Ui.Modal(() => Ui.Call(w, "toolStripLabel2_Click", null, EventArgs.Empty), d => d.Close());
+                Assert.Equal("1000", Ui.Field<ToolStripLabel>(w, "toolStripLabelAltitude").Text);
+                Assert.Equal(w.pression(1000), w.p);
+                Assert.True(w.zg1.GraphPane.CurveList.IndexOfTag("A") >= 0);
             }
             finally
             {
@@ -176,6 +185,16 @@ namespace PointAirHumid.Tests
                 Assert.Equal(80, ((Laveur)Psychro.LForm.Hums[0]).PS.hr);
                 foreach (string tag in new[] { "A", "BC1", "L1" })
                     Assert.True(w.zg1.GraphPane.CurveList.IndexOfTag(tag) >= 0, tag);
+
+                // a file that holds other types than a project's is refused, and the project stays
+                using (FileStream s = File.Create(Path.Combine(dir, "autre.psy")))
+                {
+                    new BinaryWriter(s).Write("0");
+                    for (int i = 0; i < 6; i++) new BinaryFormatter().Serialize(s, new System.Collections.ArrayList { new Version(1, 0) });
+                }
+                open.FileName = "autre.psy";
+                Assert.Throws<SerializationException>(() => Ui.Modal(() => Ui.Click(w, "OpenButton"), d => ((Button)d.AcceptButton).PerformClick()));
+                Assert.Equal("A", ((PointHR)Psychro.pt.Points[0]).name);
             }
             finally
             {

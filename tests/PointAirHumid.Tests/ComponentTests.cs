@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -23,6 +24,143 @@ namespace PointAirHumid.Tests
         static void Select(ToolStripComboBox combo, string name)
         {
             combo.SelectedItem = name;
+        }
+
+        /// <summary>A component form with its list, its name combo, and the cells that make one.</summary>
+        class Component
+        {
+            public Form F;
+            public ArrayList List;
+            public ToolStripComboBox Combo;
+            public Type Type;
+            public string Valider = "toolStripButtonValidate", Pick, Computed;
+            public object[] Inputs, Change;
+        }
+
+        static Component[] Components()
+        {
+            return new[]
+            {
+                new Component { F = Psychro.pt, List = Psychro.pt.Points, Combo = Psychro.pt.ComboBoxP_Nom, Type = typeof(PointHR), Valider = "toolStripButtonValider",
+                    Inputs = new object[] { 3, 1, 25, 4, 1, 50 }, Change = new object[] { 3, 1, 26 } },
+                new Component { F = Psychro.MForm, List = Psychro.MForm.Melanges, Combo = Psychro.MForm.ComboBoxM_Nom, Type = typeof(Melange),
+                    Inputs = new object[] { 0, 1, "P1", 3, 1, 30, 4, 1, 50, 12, 1, 2000, 0, 2, "P2", 3, 2, 10, 4, 2, 80, 12, 2, 1000, 0, 3, "PM" }, Change = new object[] { 3, 1, 31 } },
+                new Component { F = Psychro.BCForm, List = Psychro.BCForm.Batteries, Combo = Psychro.BCForm.ComboBC, Type = typeof(BatterieChaude), Pick = "PBC_MouseDoubleClick", Computed = "BatC",
+                    Inputs = new object[] { 0, 1, "E", 3, 1, 10, 4, 1, 80, 0, 2, "S", 3, 2, 30, 13, 1, 3600 }, Change = new object[] { 3, 2, 35 } },
+                new Component { F = Psychro.BFForm, List = Psychro.BFForm.Batteries, Combo = Psychro.BFForm.ComboBoxBF_Nom, Type = typeof(BatterieFroide), Pick = "PBF_MouseDoubleClick", Computed = "BatF",
+                    Inputs = new object[] { 0, 1, "E", 3, 1, 30, 4, 1, 50, 0, 2, "S", 3, 2, 14, 0, 3, "ADP", 3, 3, 8, 13, 1, 5000 }, Change = new object[] { 3, 2, 15 } },
+                new Component { F = Psychro.HForm, List = Psychro.HForm.Hums, Combo = Psychro.HForm.ComboBC, Type = typeof(Humidificateur), Pick = "PHU_MouseDoubleClick", Computed = "HUM",
+                    Inputs = new object[] { 0, 1, "E", 3, 1, 20, 4, 1, 30, 0, 2, "S", 4, 2, 60, 13, 1, 3000 }, Change = new object[] { 4, 2, 65 } },
+                new Component { F = Psychro.LForm, List = Psychro.LForm.Hums, Combo = Psychro.LForm.ComboBC, Type = typeof(Laveur), Pick = "PLA_MouseDoubleClick", Computed = "LAV",
+                    Inputs = new object[] { 0, 1, "E", 3, 1, 30, 4, 1, 30, 0, 2, "S", 4, 2, 80, 13, 1, 5000 }, Change = new object[] { 4, 2, 85 } },
+            };
+        }
+
+        static string Name(object o)
+        {
+            return (string)o.GetType().GetField("name").GetValue(o);
+        }
+
+        int Curves(string name)
+        {
+            return w.zg1.GraphPane.CurveList.Count(c => name.Equals(c.Tag));
+        }
+
+        void Validate(Component c, string name)
+        {
+            c.Combo.Text = name;
+            Ui.Click(c.F, "toolStripButtonCalculer");
+            Ui.Click(c.F, c.Valider);
+        }
+
+        [Fact]
+        public void Every_form_lists_each_stored_name_even_one_that_starts_another()
+        {
+            foreach (Component c in Components())
+            {
+                foreach (string name in new[] { "X10", "X1" })
+                {
+                    object o = Activator.CreateInstance(c.Type);
+                    c.Type.GetField("name").SetValue(o, name);
+                    c.List.Add(o);
+                }
+                Ui.Open(c.F);
+                Assert.Equal(new[] { "X10", "X1" }, c.Combo.Items.Cast<string>());
+            }
+        }
+
+        [Fact]
+        public void Valider_and_Effacer_keep_the_list_the_names_and_the_chart_in_step()
+        {
+            foreach (Component c in Components())
+            {
+                w.effacer_tout();
+                Ui.Open(c.F);
+                Ui.Fill(c.F, c.Inputs);
+                Validate(c, "X10");
+                Validate(c, "X1");          // a new name that starts a listed one
+
+                // redrawn with another value, X10 goes to the end of the list, not of the combo
+                Select(c.Combo, "X10");
+                Ui.Fill(c.F, c.Change);
+                Validate(c, "X10");
+                var messages = Ui.Modal(() => Ui.Click(c.F, "toolStripButtonEffacer"));
+                Assert.StartsWith("Il faut préalablement sélectionner", Assert.Single(messages));
+                Select(c.Combo, "X1");
+                Validate(c, "X1");
+                Assert.Equal(new[] { "X10", "X1" }, c.List.Cast<object>().Select(Name));
+                Assert.Equal(new[] { 1, 1 }, new[] { Curves("X10"), Curves("X1") });
+
+                // after a new altitude the chart is empty: Effacer forgets X10 once, and X1 stays
+                Ui.Modal(() => Ui.Call(w, "toolStripLabel2_Click", null, EventArgs.Empty), d => Ui.Click(d, "Validerbutton"));
+                Select(c.Combo, "X10");
+                Assert.Single(Ui.Modal(() => Ui.Click(c.F, "toolStripButtonEffacer")));
+                messages = Ui.Modal(() => Ui.Click(c.F, "toolStripButtonEffacer"));
+                Assert.StartsWith("Il faut préalablement sélectionner", Assert.Single(messages));
+                Assert.Equal(new[] { "X1" }, c.List.Cast<object>().Select(Name));
+                Assert.Equal(new[] { "X1" }, c.Combo.Items.Cast<string>());
+            }
+        }
+
+        static PointHR Inlet(Component c)
+        {
+            object o = Ui.Field<object>(c.F, c.Computed);
+            return (PointHR)o.GetType().GetField("PE").GetValue(o);
+        }
+
+        static void Pick(Component c, int column)
+        {
+            DataGridView grid = Ui.Grid(c.F);
+            grid.CurrentCell = grid.Rows[0].Cells[column];
+            Ui.Modal(() => Ui.Call(c.F, c.Pick, grid, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)), d =>
+            {
+                Psychro.Pt_Proj.PointslistView.Items[0].Focused = true;
+                Ui.Click(Psychro.Pt_Proj, "Validerbutton");
+            });
+        }
+
+        [Fact]
+        public void A_point_picked_for_the_outlet_is_no_inlet_and_typing_replaces_a_picked_inlet()
+        {
+            Psychro.pt.Points.Add(new PointHR("A", 25, 50, 101325));
+            foreach (Component c in Components().Where(k => k.Pick != null))
+            {
+                Ui.Open(c.F);
+                Ui.Fill(c.F, c.Inputs);
+                Ui.Click(c.F, "toolStripButtonCalculer");
+                double typed = Inlet(c).t;
+
+                Pick(c, 2);
+                Ui.Click(c.F, "toolStripButtonCalculer");
+                Assert.Equal(typed, Inlet(c).t);
+
+                Pick(c, 1);
+                Ui.Click(c.F, "toolStripButtonCalculer");
+                Assert.Same(Psychro.pt.Points[0], Inlet(c));
+                Ui.Fill(c.F, 3, 1, 35);
+                Ui.Click(c.F, "toolStripButtonCalculer");
+                Assert.Equal(35, Inlet(c).t);
+            }
         }
 
         [Fact]
@@ -115,6 +253,17 @@ namespace PointAirHumid.Tests
             Assert.Equal(new[] { "la température de surface de la batterie est incohérente" }, messages);
             Assert.Same(b, f.BatF);
             Assert.Equal(2, f.Batteries.Count);
+
+            // nor stored under a new name, and a listed coil stays as it was
+            f.ComboBoxBF_Nom.Text = "BF3";
+            Assert.Single(Ui.Modal(() => Ui.Click(f, "toolStripButtonValidate")));
+            Assert.Equal(2, f.Batteries.Count);
+            Assert.DoesNotContain("BF3", f.ComboBoxBF_Nom.Items.Cast<string>());
+            Select(f.ComboBoxBF_Nom, "BF1");
+            Ui.Fill(f, 3, 3, 20);
+            Assert.Single(Ui.Modal(() => Ui.Click(f, "toolStripButtonValidate")));
+            Assert.Equal(new[] { "BF1", "BF2" }, f.Batteries.Cast<BatterieFroide>().Select(k => k.name).OrderBy(n => n));
+            Assert.True(Drawn("BF1"));
         }
 
         [Fact]
