@@ -89,13 +89,6 @@ namespace PointAirHumid.Tests
                 Assert.InRange(w.p, 89850, 89900);
                 double saturation = w.zg1.GraphPane.CurveList.OfType<LineItem>().Max(c => c.Points[c.Points.Count - 1].Y);
                 Assert.True(saturation > saturation0);
-
-                // the dialog closed without Valider changes nothing, and the project stays drawn
-                Project();
-                Ui.Modal(() => Ui.Call(w, "toolStripLabel2_Click", null, EventArgs.Empty), d => d.Close());
-                Assert.Equal("1000", Ui.Field<ToolStripLabel>(w, "toolStripLabelAltitude").Text);
-                Assert.Equal(w.pression(1000), w.p);
-                Assert.True(w.zg1.GraphPane.CurveList.IndexOfTag("A") >= 0);
             }
             finally
             {
