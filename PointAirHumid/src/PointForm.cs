@@ -204,7 +204,7 @@ namespace PointAirHumid
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "PointForm";
             this.Text = "1 Point";
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.PointForm_Load);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.GridViewPoint)).EndInit();
@@ -262,7 +262,7 @@ namespace PointAirHumid
 			return resultat;
         }
 
-        private void Form1_Load( object sender, System.EventArgs e )
+        private void PointForm_Load( object sender, System.EventArgs e )
         {
             // Registers this form on the shared Psychro object so the other code can reach it.
             Psychro.pt=this;

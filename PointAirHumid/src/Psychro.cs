@@ -75,7 +75,7 @@ namespace PointAirHumid
         private SaveFileDialog saveFileDialog1;
         private ToolStripButton OpenButton;
         private OpenFileDialog openFileDialog1;
-        private ToolStripButton toolStripLabel2;
+        private ToolStripButton toolStripButtonAltitude;
         private ToolStripLabel toolStripAltitudeUnit;
         private ToolStripLabel toolStripLabelAltitude;
         private ToolStripSeparator toolStripSeparator1;
@@ -128,7 +128,7 @@ namespace PointAirHumid
         }
         #region Code généré par le Concepteur Windows Form
 
-        private void toolStripButton1_Click(object sender, System.EventArgs e)
+        private void toolStripButtonPoint_Click(object sender, System.EventArgs e)
         {
             grf = this;
             pt.SetAltitude(System.Convert.ToDouble(toolStripLabelAltitude.Text));
@@ -154,7 +154,7 @@ namespace PointAirHumid
             this.toolStripAltitudeUnit = new System.Windows.Forms.ToolStripLabel();
             this.toolStripLabelAltitude = new System.Windows.Forms.ToolStripLabel();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
-            this.toolStripLabel2 = new System.Windows.Forms.ToolStripButton();
+            this.toolStripButtonAltitude = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.toolStripButtonEffacerGraph = new System.Windows.Forms.ToolStripButton();
             this.SaveToExcelButton = new System.Windows.Forms.ToolStripButton();
@@ -205,7 +205,7 @@ namespace PointAirHumid
             this.toolStripButtonPoint.Name = "toolStripButtonPoint";
             this.toolStripButtonPoint.Size = new System.Drawing.Size(37, 39);
             this.toolStripButtonPoint.Text = "Point";
-            this.toolStripButtonPoint.Click += new System.EventHandler(this.toolStripButton1_Click);
+            this.toolStripButtonPoint.Click += new System.EventHandler(this.toolStripButtonPoint_Click);
             // 
             // toolStripButtonMelange
             // 
@@ -281,7 +281,7 @@ namespace PointAirHumid
             this.toolStripAltitudeUnit,
             this.toolStripLabelAltitude,
             this.toolStripSeparator1,
-            this.toolStripLabel2,
+            this.toolStripButtonAltitude,
             this.toolStripSeparator2,
             this.toolStripButtonEffacerGraph,
             this.SaveToExcelButton,
@@ -337,16 +337,16 @@ namespace PointAirHumid
             this.toolStripSeparator1.Name = "toolStripSeparator1";
             this.toolStripSeparator1.Size = new System.Drawing.Size(6, 42);
             // 
-            // toolStripLabel2
+            // toolStripButtonAltitude
             // 
-            this.toolStripLabel2.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-            this.toolStripLabel2.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this.toolStripLabel2.Image = ((System.Drawing.Image)(resources.GetObject("toolStripLabel2.Image")));
-            this.toolStripLabel2.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolStripLabel2.Name = "toolStripLabel2";
-            this.toolStripLabel2.Size = new System.Drawing.Size(83, 39);
-            this.toolStripLabel2.Text = "Altitude du site";
-            this.toolStripLabel2.Click += new System.EventHandler(this.toolStripLabel2_Click);
+            this.toolStripButtonAltitude.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+            this.toolStripButtonAltitude.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.toolStripButtonAltitude.Image = ((System.Drawing.Image)(resources.GetObject("toolStripButtonAltitude.Image")));
+            this.toolStripButtonAltitude.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolStripButtonAltitude.Name = "toolStripButtonAltitude";
+            this.toolStripButtonAltitude.Size = new System.Drawing.Size(83, 39);
+            this.toolStripButtonAltitude.Text = "Altitude du site";
+            this.toolStripButtonAltitude.Click += new System.EventHandler(this.toolStripButtonAltitude_Click);
             // 
             // toolStripSeparator2
             // 
@@ -472,7 +472,7 @@ namespace PointAirHumid
             this.toolStripButtonAide.Name = "toolStripButtonAide";
             this.toolStripButtonAide.Size = new System.Drawing.Size(32, 39);
             this.toolStripButtonAide.Text = "Aide";
-            this.toolStripButtonAide.Click += new System.EventHandler(this.toolStripButton1_Click_1);
+            this.toolStripButtonAide.Click += new System.EventHandler(this.toolStripButtonAide_Click);
             // 
             // Psychro
             // 
@@ -1172,7 +1172,7 @@ namespace PointAirHumid
             return false;
         }
 
-        private void toolStripLabel2_Click(object sender, EventArgs e)
+        private void toolStripButtonAltitude_Click(object sender, EventArgs e)
         {
 
             AltitudeSetting ADialog = new AltitudeSetting();
@@ -1404,7 +1404,7 @@ namespace PointAirHumid
             OptionForm.ShowDialog();
         }
 
-        private void toolStripButton1_Click_1(object sender, EventArgs e)
+        private void toolStripButtonAide_Click(object sender, EventArgs e)
         {
             Process aide = new Process();
             aide.StartInfo.FileName = "firefox";

@@ -77,7 +77,7 @@ namespace PointAirHumid.Tests
         public void Altitude_du_site_sets_the_pressure_and_redraws_the_chart()
         {
             double saturation0 = w.zg1.GraphPane.CurveList.OfType<LineItem>().Max(c => c.Points[c.Points.Count - 1].Y);
-            Ui.Modal(() => Ui.Call(w, "toolStripLabel2_Click", null, EventArgs.Empty), d =>
+            Ui.Modal(() => Ui.Call(w, "toolStripButtonAltitude_Click", null, EventArgs.Empty), d =>
             {
                 d.Controls.OfType<TextBox>().Single().Text = "1000";
                 d.Controls.OfType<Button>().Single(b => b.Text == "Valider").PerformClick();

@@ -112,7 +112,7 @@ namespace PointAirHumid.Tests
                 Assert.Equal(new[] { 1, 1 }, new[] { Curves("X10"), Curves("X1") });
 
                 // after a new altitude the chart is empty: Effacer forgets X10 once, and X1 stays
-                Ui.Modal(() => Ui.Call(w, "toolStripLabel2_Click", null, EventArgs.Empty), d => Ui.Click(d, "Validerbutton"));
+                Ui.Modal(() => Ui.Call(w, "toolStripButtonAltitude_Click", null, EventArgs.Empty), d => Ui.Click(d, "Validerbutton"));
                 Select(c.Combo, "X10");
                 Assert.Single(Ui.Modal(() => Ui.Click(c.F, "toolStripButtonEffacer")));
                 messages = Ui.Modal(() => Ui.Click(c.F, "toolStripButtonEffacer"));
