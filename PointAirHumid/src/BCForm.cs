@@ -726,7 +726,7 @@ namespace PointAirHumid
 
                 // A point picked in the inlet column becomes the inlet. etat then makes
                 // Calculer_BC keep it.
-                if (Psychro.Pt_Proj.e)
+                if (Psychro.Pt_Proj.choisi)
                 {
                     Remplissage_point(Psychro.Pt_Proj.P, PBC.CurrentCellAddress.X);
                     if (PBC.CurrentCellAddress.X == 1)

@@ -667,7 +667,7 @@ namespace PointAirHumid
                 Psychro.Pt_Proj.SetAltitude( altitude);
                 Psychro.Pt_Proj.ShowDialog();
                 // if  no cancell...
-                if (Psychro.Pt_Proj.e == true)
+                if (Psychro.Pt_Proj.choisi == true)
                 {
                     // Only a point chosen in the inlet column becomes the Entree used by
                     // Calculer_BF, until its temperature or humidity is typed.

@@ -705,7 +705,7 @@ namespace PointAirHumid
             {
                 Psychro.Pt_Proj.SetAltitude(altitude);
                 Psychro.Pt_Proj.ShowDialog();
-                if (Psychro.Pt_Proj.e)
+                if (Psychro.Pt_Proj.choisi)
                 {
                     // The dialog point fills the column that was double-clicked. It becomes
                     // Entree only when the inlet column was clicked.

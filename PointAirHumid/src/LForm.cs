@@ -407,7 +407,7 @@ namespace PointAirHumid
 			{
 				Psychro.Pt_Proj.SetAltitude(altitude);
 				Psychro.Pt_Proj.ShowDialog();
-				if (Psychro.Pt_Proj.e)
+				if (Psychro.Pt_Proj.choisi)
 				{
 					Remplissage_point(Psychro.Pt_Proj.P, PLA.CurrentCellAddress.X);
 					// seul un point choisi dans la colonne d'entrée devient l'entrée

@@ -635,8 +635,8 @@ namespace PointAirHumid
                 Psychro.Pt_Proj.SetAltitude(altitude);
                 Psychro.Pt_Proj.ShowDialog();
                 // Values are copied into the table only when the dialog reports a selected point
-                // through e.
-                if (Psychro.Pt_Proj.e)
+                // through choisi.
+                if (Psychro.Pt_Proj.choisi)
                 {
                     Remplissage_point(Psychro.Pt_Proj.P, PM.CurrentCellAddress.X);
                 }

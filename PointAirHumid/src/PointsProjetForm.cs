@@ -52,28 +52,28 @@ namespace PointAirHumid
             try
             {
                 // FocusedItem is null when no row has focus; the exception is caught and the
-                // dialog closes with e false. The index matches PointsProjet because the rows were
+                // dialog closes with choisi false. The index matches PointsProjet because the rows were
                 // added in list order.
                 int sel = PointslistView.FocusedItem.Index;
                 P = (PointHR)Psychro.PointsProjet[sel];
-                this.e = true;
+                this.choisi = true;
             }
             catch
             {
-                this.e = false;
+                this.choisi = false;
             }
             this.Close();
         }
 
         /// <summary>
-        /// Read P only when e is true.
+        /// Read P only when choisi is true.
         /// </summary>
-        public bool e = false;
+        public bool choisi = false;
         public PointHR P = new PointHR();
 
         private void Annulerbutton_Click(object sender, EventArgs e)
         {
-            this.e = false;
+            this.choisi = false;
             this.Close();
         }
 

@@ -355,7 +355,7 @@ namespace PointAirHumid.Tests
                 Ui.Click(Psychro.Pt_Proj, "Validerbutton");
             });
             Assert.Equal(new[] { "A", "E", "S" }, listed);
-            Assert.True(Psychro.Pt_Proj.e);
+            Assert.True(Psychro.Pt_Proj.choisi);
             Assert.Equal("S", Psychro.Pt_Proj.P.name);
 
             Ui.Fill(f, 0, 2, "P2", 3, 2, 30, 4, 2, 30, 12, 1, 1000, 12, 2, 1000, 0, 3, "PM");
