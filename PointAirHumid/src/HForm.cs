@@ -19,7 +19,7 @@ namespace PointAirHumid
 		public Humidificateur HUM = new Humidificateur();
         private System.Windows.Forms.ToolStrip toolStrip1;
         private System.Windows.Forms.DataGridView PHU;
-        public ToolStripComboBox ComboBC;
+        public ToolStripComboBox ComboHum;
 		bool etat = false;
 		public GraphPane myPane;
 		PointHR Entree = new PointHR();
@@ -88,7 +88,7 @@ namespace PointAirHumid
 			this.toolStripButtonValidate = new System.Windows.Forms.ToolStripButton();
 			this.toolStripButtonEffacer = new System.Windows.Forms.ToolStripButton();
 			this.toolStripLabel1 = new System.Windows.Forms.ToolStripLabel();
-			this.ComboBC = new System.Windows.Forms.ToolStripComboBox();
+			this.ComboHum = new System.Windows.Forms.ToolStripComboBox();
 			this.PHU = new System.Windows.Forms.DataGridView();
 			this.Propertie = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.PE = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -106,7 +106,7 @@ namespace PointAirHumid
 				this.toolStripButtonValidate,
 				this.toolStripButtonEffacer,
 				this.toolStripLabel1,
-				this.ComboBC});
+				this.ComboHum});
 			this.toolStrip1.Location = new System.Drawing.Point(0, 0);
 			this.toolStrip1.Name = "toolStrip1";
 			this.toolStrip1.Size = new System.Drawing.Size(292, 37);
@@ -150,13 +150,13 @@ namespace PointAirHumid
 			this.toolStripLabel1.Size = new System.Drawing.Size(32, 34);
 			this.toolStripLabel1.Text = "Nom:";
 			// 
-			// ComboBC
+			// ComboHum
 			// 
-			this.ComboBC.BackColor = System.Drawing.Color.LightGreen;
-			this.ComboBC.Name = "ComboBC";
-			this.ComboBC.Size = new System.Drawing.Size(121, 37);
-			this.ComboBC.SelectedIndexChanged += new System.EventHandler(this.ComboBC_SelectedIndexChanged);
-			this.ComboBC.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.ComboBC_KeyPress);
+			this.ComboHum.BackColor = System.Drawing.Color.LightGreen;
+			this.ComboHum.Name = "ComboHum";
+			this.ComboHum.Size = new System.Drawing.Size(121, 37);
+			this.ComboHum.SelectedIndexChanged += new System.EventHandler(this.ComboHum_SelectedIndexChanged);
+			this.ComboHum.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.ComboHum_KeyPress);
 			// 
 			// PHU
 			// 
@@ -272,10 +272,10 @@ namespace PointAirHumid
 			foreach (Humidificateur C in Hums)
 			{
 				// Only names not already in the list are added, so the combo holds each name once.
-				indx = ComboBC.Items.IndexOf(C.name);
+				indx = ComboHum.Items.IndexOf(C.name);
 				if (indx == -1)
 				{
-					ComboBC.Items.Add(C.name);
+					ComboHum.Items.Add(C.name);
 					}
 				}
 
@@ -379,16 +379,16 @@ namespace PointAirHumid
 			// set by Selection.
 			int IND, index = -1;
 
-			if (ComboBC.Text == "") MessageBox.Show("Spécifier un nom pour l'humidificateur");
+			if (ComboHum.Text == "") MessageBox.Show("Spécifier un nom pour l'humidificateur");
 			else
 			{
-				IND = ComboBC.Items.IndexOf(ComboBC.Text);
+				IND = ComboHum.Items.IndexOf(ComboHum.Text);
 				if (IND != -1)
 				{
 					// A curve already tagged with this name means the humidifier was drawn before.
 					// The old curve and labels are removed, then the values are recalculated and
 					// redrawn.
-					int in1 = myPane.CurveList.IndexOfTag(ComboBC.Text) ;
+					int in1 = myPane.CurveList.IndexOfTag(ComboHum.Text) ;
 					if (in1 < 0)
 					{
 						Selection();
@@ -439,7 +439,7 @@ namespace PointAirHumid
 					}
 				else
 				{
-					ComboBC.Items.Add(ComboBC.Text);
+					ComboHum.Items.Add(ComboHum.Text);
 					Calculer_Hum();
 					Hums.Add(HUM);
 					Dessiner_Hum(HUM);
@@ -462,7 +462,7 @@ namespace PointAirHumid
 				double debit_air = Convert.ToDouble(PHU.Rows[13].Cells[1].Value);
 
 				Temp = new Humidificateur(Entree, hr_value,debit_air );
-				Temp.name = ComboBC.Text;
+				Temp.name = ComboHum.Text;
 				Temp.PE.Set_Name(Convert.ToString(PHU.Rows[0].Cells[1].Value));
 				Temp.PS.Set_Name(Convert.ToString(PHU.Rows[0].Cells[2].Value));
 				
@@ -529,9 +529,9 @@ namespace PointAirHumid
 		/// </summary>
 		private void Selection()
 		{
-			if (ComboBC.Items.Count > 0)
+			if (ComboHum.Items.Count > 0)
 			{
-				string name = ComboBC.Text;
+				string name = ComboHum.Text;
 				foreach(Humidificateur C in Hums)
 				{
 					if (C.name == name)
@@ -547,9 +547,9 @@ namespace PointAirHumid
 
 		private void mise_a_jour_table()
 		{
-			if (ComboBC.Items.Count > 0)
+			if (ComboHum.Items.Count > 0)
 			{
-				string name = ComboBC.Text;
+				string name = ComboHum.Text;
 				foreach(Humidificateur C in Hums)
 				{
 					if (C.name == name)
@@ -600,7 +600,7 @@ namespace PointAirHumid
 
 			}
 
-		private void PBC_CellValidated(object sender, DataGridViewCellEventArgs e)
+		private void PHU_CellValidated(object sender, DataGridViewCellEventArgs e)
 		{
 			Calculer_Hum();
 			}
@@ -618,7 +618,7 @@ namespace PointAirHumid
 				Hums.RemoveAt(index);
 				int index1 = myPane.CurveList.IndexOfTag(Hum_index.name);
 				int index2 = myPane.GraphObjList.IndexOfTag(Hum_index.name);
-				ComboBC.Items.Remove(ComboBC.Text);
+				ComboHum.Items.Remove(ComboHum.Text);
 				index = -1;
 
 				if (index1 < 0)
@@ -644,11 +644,11 @@ namespace PointAirHumid
 
 						// After the current name is removed, the table shows whatever name the
 						// combo offers next.
-						ComboBC.Text = "" ;
+						ComboHum.Text = "" ;
 
-						if (ComboBC.Items.Count > 0)
+						if (ComboHum.Items.Count > 0)
 						{
-							ComboBC.Focus();
+							ComboHum.Focus();
 							mise_a_jour_table();
 							}
 						}
@@ -663,12 +663,12 @@ namespace PointAirHumid
 			toolStripButtonValidate.Enabled = true;
 			}
 
-		private void ComboBC_SelectedIndexChanged(object sender, EventArgs e)
+		private void ComboHum_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			mise_a_jour_table();
 			}
 
-		private void ComboBC_KeyPress(object sender, KeyPressEventArgs e)
+		private void ComboHum_KeyPress(object sender, KeyPressEventArgs e)
 		{
 			mise_a_jour_table();
 			}

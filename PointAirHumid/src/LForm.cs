@@ -17,11 +17,11 @@ namespace PointAirHumid
 		public Laveur LAV = new Laveur();
 		private ToolStrip toolStrip1;
 		private DataGridView PLA;
-		public ToolStripComboBox ComboBC;
+		public ToolStripComboBox ComboLav;
 		bool etat = false;
 		public GraphPane myPane;
 		PointHR Entree = new PointHR();
-		public ArrayList Hums = new ArrayList();
+		public ArrayList Laveurs = new ArrayList();
 		private ToolStripButton toolStripButtonValidate;
 		private ToolStripButton toolStripButtonCalculer;
 		private ToolStripButton toolStripButtonEffacer;
@@ -45,7 +45,7 @@ namespace PointAirHumid
 			this.toolStripButtonValidate = new ToolStripButton();
 			this.toolStripButtonEffacer = new ToolStripButton();
 			this.toolStripLabel1 = new ToolStripLabel();
-			this.ComboBC = new ToolStripComboBox();
+			this.ComboLav = new ToolStripComboBox();
 			this.PLA = new DataGridView();
 			this.toolStrip1.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.PLA)).BeginInit();
@@ -59,7 +59,7 @@ namespace PointAirHumid
 				this.toolStripButtonValidate,
 				this.toolStripButtonEffacer,
 				this.toolStripLabel1,
-				this.ComboBC});
+				this.ComboLav});
 			this.toolStrip1.Name = "toolStrip1";
 			// 
 			// toolStripButtonCalculer
@@ -92,13 +92,13 @@ namespace PointAirHumid
 			this.toolStripLabel1.Name = "toolStripLabel1";
 			this.toolStripLabel1.Text = "Nom:";
 			// 
-			// ComboBC
+			// ComboLav
 			// 
-			this.ComboBC.BackColor = Color.LightGreen;
-			this.ComboBC.Name = "ComboBC";
-			this.ComboBC.Size = new Size(121, 37);
-			this.ComboBC.SelectedIndexChanged += new EventHandler(this.ComboBC_SelectedIndexChanged);
-			this.ComboBC.KeyPress += new KeyPressEventHandler(this.ComboBC_KeyPress);
+			this.ComboLav.BackColor = Color.LightGreen;
+			this.ComboLav.Name = "ComboLav";
+			this.ComboLav.Size = new Size(121, 37);
+			this.ComboLav.SelectedIndexChanged += new EventHandler(this.ComboLav_SelectedIndexChanged);
+			this.ComboLav.KeyPress += new KeyPressEventHandler(this.ComboLav_KeyPress);
 			// 
 			// PLA
 			// 
@@ -156,9 +156,9 @@ namespace PointAirHumid
 		{
 			pabs = pression(altitude);
 
-			foreach (Laveur L in Hums)
+			foreach (Laveur L in Laveurs)
 			{
-				if (ComboBC.Items.IndexOf(L.name) == -1) ComboBC.Items.Add(L.name);
+				if (ComboLav.Items.IndexOf(L.name) == -1) ComboLav.Items.Add(L.name);
 			}
 
 			string[] proprietes = { "Point", "Altitude", "Pression", "Température", "Humidité rel.", "Humidité abs.", "Enthalpie", "Volume spécifique", "T rosée", "T humide", "Pression Sat", "Pression Vap", "Laveur d'Air", "Débit d'air", "Débit massique", "Débit d'eau", "Puissance sensible" };
@@ -192,32 +192,32 @@ namespace PointAirHumid
 
 		private void toolStripButtonValidate_Click(object sender, EventArgs e)
 		{
-			if (ComboBC.Text == "") MessageBox.Show("Spécifier un nom pour le laveur d'air");
-			else if (ComboBC.Items.IndexOf(ComboBC.Text) == -1)
+			if (ComboLav.Text == "") MessageBox.Show("Spécifier un nom pour le laveur d'air");
+			else if (ComboLav.Items.IndexOf(ComboLav.Text) == -1)
 			{
-				ComboBC.Items.Add(ComboBC.Text);
+				ComboLav.Items.Add(ComboLav.Text);
 				Calculer_Lav();
-				Hums.Add(LAV);
-				Dessiner_Hum(LAV);
+				Laveurs.Add(LAV);
+				Dessiner_Lav(LAV);
 				toolStripButtonValidate.Enabled = false;
 			}
 			// un laveur de ce nom est listé mais pas dessiné : on le dessine
-			else if (myPane.CurveList.IndexOfTag(ComboBC.Text) < 0)
+			else if (myPane.CurveList.IndexOfTag(ComboLav.Text) < 0)
 			{
 				Selection();
-				Dessiner_Hum(Lav_index);
+				Dessiner_Lav(Lav_index);
 				toolStripButtonValidate.Enabled = false;
 			}
 			else
 			{
 				// déjà dessiné : on retire l'ancien (liste et graphique) puis on recalcule et redessine
 				Selection();
-				Hums.Remove(Lav_index);
+				Laveurs.Remove(Lav_index);
 				Retirer_du_graphique(Lav_index.name);
 				index = -1;
 				Calculer_Lav();
-				Hums.Add(LAV);
-				Dessiner_Hum(LAV);
+				Laveurs.Add(LAV);
+				Dessiner_Lav(LAV);
 				toolStripButtonValidate.Enabled = false;
 			}
 		}
@@ -260,14 +260,14 @@ namespace PointAirHumid
 			double debit_air = Convert.ToDouble(PLA.Rows[13].Cells[1].Value);
 
 			Laveur L = new Laveur(Entree, hr_sortie, debit_air);
-			L.name = ComboBC.Text;
+			L.name = ComboLav.Text;
 			L.PE.Set_Name(Convert.ToString(PLA.Rows[0].Cells[1].Value));
 			L.PS.Set_Name(Convert.ToString(PLA.Rows[0].Cells[2].Value));
 			LAV = L;
 			afficher(LAV);
 		}
 
-		public void Dessiner_Hum(Laveur C)
+		public void Dessiner_Lav(Laveur C)
 		{
 			myPane = Psychro.grf.zg1.GraphPane;
 			myPane.Tag = "LPane";
@@ -312,12 +312,12 @@ namespace PointAirHumid
 		/// </summary>
 		private void Selection()
 		{
-			foreach (Laveur L in Hums)
+			foreach (Laveur L in Laveurs)
 			{
-				if (L.name == ComboBC.Text)
+				if (L.name == ComboLav.Text)
 				{
 					Lav_index = L;
-					index = Hums.IndexOf(L);
+					index = Laveurs.IndexOf(L);
 				}
 			}
 		}
@@ -348,15 +348,15 @@ namespace PointAirHumid
 				MessageBox.Show("Il faut préalablement sélectionner un laveur");
 				return;
 			}
-			Hums.RemoveAt(index);
-			ComboBC.Items.Remove(ComboBC.Text);
+			Laveurs.RemoveAt(index);
+			ComboLav.Items.Remove(ComboLav.Text);
 			index = -1;
 			if (Retirer_du_graphique(Lav_index.name))
 			{
-				ComboBC.Text = "";
-				if (ComboBC.Items.Count > 0)
+				ComboLav.Text = "";
+				if (ComboLav.Items.Count > 0)
 				{
-					ComboBC.Focus();
+					ComboLav.Focus();
 					mise_a_jour_table();
 				}
 			}
@@ -368,12 +368,12 @@ namespace PointAirHumid
 			toolStripButtonValidate.Enabled = true;
 		}
 
-		private void ComboBC_SelectedIndexChanged(object sender, EventArgs e)
+		private void ComboLav_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			mise_a_jour_table();
 		}
 
-		private void ComboBC_KeyPress(object sender, KeyPressEventArgs e)
+		private void ComboLav_KeyPress(object sender, KeyPressEventArgs e)
 		{
 			mise_a_jour_table();
 		}

@@ -435,7 +435,7 @@ namespace PointAirHumid
 
         }//dessiner melange
 
-        private void PBF_CellValidated(object sender, DataGridViewCellEventArgs e)
+        private void PM_CellValidated(object sender, DataGridViewCellEventArgs e)
         {
 
             Calculer_M();

@@ -975,7 +975,7 @@ namespace PointAirHumid
                     f.Serialize(s, BFForm.Batteries);
                     f.Serialize(s, MForm.Melanges);
                     f.Serialize(s, HForm.Hums);
-                    f.Serialize(s, LForm.Hums);
+                    f.Serialize(s, LForm.Laveurs);
                     
                 }
                 this.Text = titre0 + " :" + saveFileDialog1.FileName;
@@ -1010,7 +1010,7 @@ namespace PointAirHumid
                         BFForm.Batteries = (ArrayList)(f.Deserialize(s));
                         MForm.Melanges = (ArrayList)(f.Deserialize(s));
                         HForm.Hums = (ArrayList)(f.Deserialize(s));
-                        LForm.Hums = (ArrayList)(f.Deserialize(s));
+                        LForm.Laveurs = (ArrayList)(f.Deserialize(s));
                         toolStripLabelAltitude.Text = Convert.ToString(altitude);
                         set_p();
                         GraphPane myPane = zg1.GraphPane;
@@ -1049,10 +1049,10 @@ namespace PointAirHumid
                             grf = this;
                             HForm.Dessiner_Hum(H);
                         }
-                        foreach (Laveur L in LForm.Hums)
+                        foreach (Laveur L in LForm.Laveurs)
                         {
                             grf = this;
-                            LForm.Dessiner_Hum(L);
+                            LForm.Dessiner_Lav(L);
                         }
                         this.Text = titre0 + openFileDialog1.FileName;
                     }
@@ -1089,10 +1089,10 @@ namespace PointAirHumid
                 grf = this;
                 HForm.Dessiner_Hum(H);
             }
-            foreach (Laveur L in LForm.Hums)
+            foreach (Laveur L in LForm.Laveurs)
             {
                 grf = this;
-                LForm.Dessiner_Hum(L);
+                LForm.Dessiner_Lav(L);
             }
         }
 
@@ -1231,12 +1231,12 @@ namespace PointAirHumid
             BCForm.ComboBC.Text = "";
 
             HForm.Hums.Clear();
-            HForm.ComboBC.Items.Clear();
-            HForm.ComboBC.Text = "";
+            HForm.ComboHum.Items.Clear();
+            HForm.ComboHum.Text = "";
             
-            LForm.Hums.Clear();
-            LForm.ComboBC.Items.Clear();
-            LForm.ComboBC.Text = "";
+            LForm.Laveurs.Clear();
+            LForm.ComboLav.Items.Clear();
+            LForm.ComboLav.Text = "";
             
             dessiner();
 
@@ -1353,7 +1353,7 @@ namespace PointAirHumid
                     PointsProjet.Add(hu.PE);
                     PointsProjet.Add(hu.PS);
                 }
-                foreach (air_humide.Laveur la in LForm.Hums)
+                foreach (air_humide.Laveur la in LForm.Laveurs)
                 {
                     PointsProjet.Add(la.PE);
                     PointsProjet.Add(la.PS);

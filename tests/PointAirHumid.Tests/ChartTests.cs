@@ -154,7 +154,7 @@ namespace PointAirHumid.Tests
             Project();
             Laveur l = new Laveur(new PointHR("LE", 30, 30, w.p), 80, 5000);
             l.name = "L1";
-            Psychro.LForm.Hums.Add(l);
+            Psychro.LForm.Laveurs.Add(l);
 
             string dir = Path.Combine(Path.GetTempPath(), "psychro-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
@@ -175,7 +175,7 @@ namespace PointAirHumid.Tests
                 Assert.Equal(w.pression(500), w.p);
                 Assert.Equal("A", ((PointHR)Psychro.pt.Points[0]).name);
                 Assert.Equal(30, ((BatterieChaude)Psychro.BCForm.Batteries[0]).PS.t);
-                Assert.Equal(80, ((Laveur)Psychro.LForm.Hums[0]).PS.hr);
+                Assert.Equal(80, ((Laveur)Psychro.LForm.Laveurs[0]).PS.hr);
                 foreach (string tag in new[] { "A", "BC1", "L1" })
                     Assert.True(w.zg1.GraphPane.CurveList.IndexOfTag(tag) >= 0, tag);
 

@@ -49,9 +49,9 @@ namespace PointAirHumid.Tests
                     Inputs = new object[] { 0, 1, "E", 3, 1, 10, 4, 1, 80, 0, 2, "S", 3, 2, 30, 13, 1, 3600 }, Change = new object[] { 3, 2, 35 } },
                 new Component { F = Psychro.BFForm, List = Psychro.BFForm.Batteries, Combo = Psychro.BFForm.ComboBoxBF_Nom, Type = typeof(BatterieFroide), Pick = "PBF_MouseDoubleClick", Computed = "BatF",
                     Inputs = new object[] { 0, 1, "E", 3, 1, 30, 4, 1, 50, 0, 2, "S", 3, 2, 14, 0, 3, "ADP", 3, 3, 8, 13, 1, 5000 }, Change = new object[] { 3, 2, 15 } },
-                new Component { F = Psychro.HForm, List = Psychro.HForm.Hums, Combo = Psychro.HForm.ComboBC, Type = typeof(Humidificateur), Pick = "PHU_MouseDoubleClick", Computed = "HUM",
+                new Component { F = Psychro.HForm, List = Psychro.HForm.Hums, Combo = Psychro.HForm.ComboHum, Type = typeof(Humidificateur), Pick = "PHU_MouseDoubleClick", Computed = "HUM",
                     Inputs = new object[] { 0, 1, "E", 3, 1, 20, 4, 1, 30, 0, 2, "S", 4, 2, 60, 13, 1, 3000 }, Change = new object[] { 4, 2, 65 } },
-                new Component { F = Psychro.LForm, List = Psychro.LForm.Hums, Combo = Psychro.LForm.ComboBC, Type = typeof(Laveur), Pick = "PLA_MouseDoubleClick", Computed = "LAV",
+                new Component { F = Psychro.LForm, List = Psychro.LForm.Laveurs, Combo = Psychro.LForm.ComboLav, Type = typeof(Laveur), Pick = "PLA_MouseDoubleClick", Computed = "LAV",
                     Inputs = new object[] { 0, 1, "E", 3, 1, 30, 4, 1, 30, 0, 2, "S", 4, 2, 80, 13, 1, 5000 }, Change = new object[] { 4, 2, 85 } },
             };
         }
@@ -271,7 +271,7 @@ namespace PointAirHumid.Tests
         {
             HForm f = Ui.Open(Psychro.HForm);
             Ui.Fill(f, 0, 1, "E", 3, 1, 20, 4, 1, 30, 0, 2, "S", 4, 2, 60, 13, 1, 3000);
-            f.ComboBC.Text = "H1";
+            f.ComboHum.Text = "H1";
             Ui.Click(f, "toolStripButtonCalculer");
             Ui.Click(f, "toolStripButtonValidate");
 
@@ -288,11 +288,11 @@ namespace PointAirHumid.Tests
         {
             LForm f = Ui.Open(Psychro.LForm);
             Ui.Fill(f, 0, 1, "E", 3, 1, 30, 4, 1, 30, 0, 2, "S", 4, 2, 80, 13, 1, 5000);
-            f.ComboBC.Text = "L1";
+            f.ComboLav.Text = "L1";
             Ui.Click(f, "toolStripButtonCalculer");
             Ui.Click(f, "toolStripButtonValidate");
 
-            Laveur l = (Laveur)f.Hums.Cast<Laveur>().Single();
+            Laveur l = (Laveur)f.Laveurs.Cast<Laveur>().Single();
             Assert.Equal(l.PE.h, l.PS.h, 4);
             Assert.Equal(80, l.PS.hr);
             Assert.InRange(l.PS.t, 19, 21);
@@ -300,11 +300,11 @@ namespace PointAirHumid.Tests
             Assert.True(l.Debit_eau > 0 && l.Puissance_sensible < 0);
             Assert.True(Drawn("L1"));
 
-            Select(f.ComboBC, "L1");
+            Select(f.ComboLav, "L1");
             Ui.Click(f, "toolStripButtonEffacer");
-            Assert.Empty(f.Hums);
+            Assert.Empty(f.Laveurs);
             Assert.False(Drawn("L1"));
-            Assert.Empty(f.ComboBC.Items);
+            Assert.Empty(f.ComboLav.Items);
         }
 
         [Fact]
