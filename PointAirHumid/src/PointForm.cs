@@ -345,7 +345,7 @@ namespace PointAirHumid
         private void Calculer()
         {	
 			double p;
-            double t, x;
+            double t, hr;
             switch (SelectVariablesComboBox.SelectedIndex)
             {
                 case 0:
@@ -353,7 +353,7 @@ namespace PointAirHumid
 					// field set by SetAltitude.
 					p= pression(Convert.ToDouble(GridViewPoint.Rows[1].Cells[1].Value));
                     t = Convert.ToDouble(GridViewPoint.Rows[3].Cells[1].Value);
-                    x = Convert.ToDouble(GridViewPoint.Rows[4].Cells[1].Value);
+                    hr = Convert.ToDouble(GridViewPoint.Rows[4].Cells[1].Value);
                     break;
                 case 1:
 					AirHumide airhum=new AirHumide();
@@ -361,7 +361,7 @@ namespace PointAirHumid
 					t=Convert.ToDouble(GridViewPoint.Rows[3].Cells[1].Value);
 					// Row 5 is entered in g/kg but hr_fct_t_x takes kg/kg, hence the division by
 					// 1000. For example, 8 g/kg becomes 0.008.
-					x=airhum.hr_fct_t_x(t,Convert.ToDouble(GridViewPoint.Rows[5].Cells[1].Value)/1000,p);
+					hr=airhum.hr_fct_t_x(t,Convert.ToDouble(GridViewPoint.Rows[5].Cells[1].Value)/1000,p);
                     break;
                 case 2:
 					AirHumide airhum1=new AirHumide();
@@ -369,21 +369,21 @@ namespace PointAirHumid
 			    	t=Convert.ToDouble(GridViewPoint.Rows[3].Cells[1].Value);
 					// The moisture content is first derived from the entered enthalpy and
 					// temperature, then turned into relative humidity so that every case ends with
-					// t, x (relative humidity) and p.
-					double xs=airhum1.w_fct_h_t(Convert.ToDouble(GridViewPoint.Rows[6].Cells[1].Value),t);
-					x=airhum1.hr_fct_t_x(t,xs,p);
+					// t, hr and p.
+					double x=airhum1.w_fct_h_t(Convert.ToDouble(GridViewPoint.Rows[6].Cells[1].Value),t);
+					hr=airhum1.hr_fct_t_x(t,x,p);
                     break;
                 // Reached when SelectedIndex is -1, which happens when no item has been picked;
                 // the text "ts/hr" is set without a selection, so this repeats case 0.
                 default:
 					p= pression(Convert.ToDouble(GridViewPoint.Rows[1].Cells[1].Value));
                     t = Convert.ToDouble(GridViewPoint.Rows[3].Cells[1].Value);
-                    x = Convert.ToDouble(GridViewPoint.Rows[4].Cells[1].Value);
+                    hr = Convert.ToDouble(GridViewPoint.Rows[4].Cells[1].Value);
                     break;
             }
         // The name from row 0 is overridden on the next line by the combo text, which is the name
         // used as the curve and label tag.
-        PointHR Point=new PointHR(Convert.ToString(GridViewPoint.Rows[0].Cells[1].Value),t,x,p);
+        PointHR Point=new PointHR(Convert.ToString(GridViewPoint.Rows[0].Cells[1].Value),t,hr,p);
 		Point.Set_Name(ComboBoxP_Nom.Text);
         this.Point=Point;
         afficher(this.Point);
