@@ -16,86 +16,63 @@ namespace air_humide {
             double C11 = 4.1764768E-05;
             double C12 = -1.4452093E-08;
             double C13 = 6.5459673E+00;
-            double equation, test, T;
+            double equation, T;
             // Over ice below 0 and over water from 0 to 200; the two curves use separate
             // coefficient sets.
-            bool Continue = ((temp > -100) && (temp < 0));
-            if (Continue) {
+            if ((temp > -100) && (temp < 0)) {
                 T = temp + 273.15;
                 equation = C1 / T + C2 + C3 * T + C4 * Math.Pow(T, 2) + C5 * Math.Pow(T, 3) + C6 * Math.Pow(T, 4) + C7 * Math.Log(T);
-                test = Math.Exp(equation);
-                return test;
+                return Math.Exp(equation);
             }
-            Continue = temp >= 0 && temp < 200;
-            if (Continue) {
+            if (temp >= 0 && temp < 200) {
                 T = temp + 273.15;
 
                 equation = C8 / T + C9 + C10 * T + C11 * Math.Pow(T, 2) + C12 * Math.Pow(T, 3) + C13 * Math.Log(T);
-                test = Math.Exp(equation);
-                return test;
+                return Math.Exp(equation);
             }
             // Outside the covered range zero is returned, which makes later divisions by pws fail.
             return 0;
         }
         public double pw(double temp, double hr, double pabs) {
-            double t = temp, phi = hr, Pabs = pabs;
-            double pw = phi / 100 * pws(t);
-            return pw;
+            return hr / 100 * pws(temp);
         }
         public double w(double temp, double hr, double pabs) {
-            double t = temp, phi = hr, Pabs = pabs;
-            // Ratio of molar masses of water and dry air; pw must stay below Pabs.
-            double w = 0.62198 * (pw(t, phi, Pabs) / (Pabs - pw(t, phi, Pabs)));
-            return w;
+            // Ratio of molar masses of water and dry air; pw must stay below pabs.
+            return 0.62198 * (pw(temp, hr, pabs) / (pabs - pw(temp, hr, pabs)));
         }
         public double ws(double temp, double pression) {
-            double t = temp, Pression = pression;
-            double ws = 0.62198 * (pws(t) / (Pression - pws(t)));
-            return ws;
+            return 0.62198 * (pws(temp) / (pression - pws(temp)));
         }
         public double mu(double temp, double hr, double pabs) {
-            double t = temp, phi = hr, Pabs = pabs;
-            double mu = pw(t, phi, Pabs) / pws(t);
-            return mu;
+            return pw(temp, hr, pabs) / pws(temp);
         }
         public double vs(double temp, double hr, double pabs) {
-            double t = temp, phi = hr, Pabs = pabs;
             // Specific volume of dry air per mass; pabs is in the same pressure unit as pws,
             // scaled by 1000.
-            double vs = (0.2871 * (t + 273.15) * (1 + 1.6078 * w(t, phi, Pabs))) / pabs * 1000;
-            return vs;
+            return (0.2871 * (temp + 273.15) * (1 + 1.6078 * w(temp, hr, pabs))) / pabs * 1000;
         }
         public double h(double temp, double hr, double pabs) {
-            double t = temp, phi = hr, Pabs = pabs;
             // Enthalpy per kilogram of dry air, with zero at 0 and dry air.
-            double enthalpie = 1.006 * t + w(t, phi, Pabs) * (2501 + 1.805 * t);
-            return enthalpie;
+            return 1.006 * temp + w(temp, hr, pabs) * (2501 + 1.805 * temp);
         }
         public double w_fct_h_t(double enthalpie, double temperature) {
-            double H = enthalpie, t = temperature;
-            double w = (H - 1.006 * t) / (2501 + 1.86 * t);
-            return w;
+            return (enthalpie - 1.006 * temperature) / (2501 + 1.86 * temperature);
         }
         public double t_fct_h_w(double enthalpie, double w) {
-            double H = enthalpie, X = w;
-            double t = (H - 2501 * X) / (1.860 * X + 1.006);
-            return t;
+            return (enthalpie - 2501 * w) / (1.860 * w + 1.006);
         }
 
         public double hr_fct_t_x(double temp, double x, double pabs) {
-            double t = temp, X = x, Pabs = pabs;
             // Inverse of w: recovers partial vapour pressure from the humidity ratio.
-            double pw_fct = X * Pabs / (0.62198 + X);
-            double hr = pw_fct * 100 / pws(t);
-            return hr;
+            double pw_fct = x * pabs / (0.62198 + x);
+            return pw_fct * 100 / pws(temp);
         }
 
         public double tr(double temp, double hr, double pabs) {
-            double Pabs = pabs, t = temp, phi = hr;
-            double pw_ = pw(t, phi, Pabs);
+            double pw_ = pw(temp, hr, pabs);
             // Dew point by bisection between -50 and five above the dry bulb; if no sign change is
             // found at the midpoint the midpoint is returned at once.
-            double t1 = -50, t2 = t + 5, t3 = 0, epsilon = 1e-8;
+            double t1 = -50, t2 = temp + 5, t3 = 0, epsilon = 1e-8;
             while (Math.Abs(t2 - t1) > 2 * epsilon) {
                 t3 = (t2 + t1) / 2.0;
                 if ((pws(t1) - pw_) * (pws(t3) - pw_) < 0) t2 = t3;
@@ -111,8 +88,7 @@ namespace air_humide {
         /// </summary>
         public double t_fct_x_hr(double x, double hr, double pabs)
         {
-            double X = x, hr1 = hr, Pabs = pabs;
-            double pw = 100 * Pabs * X / (hr1 * (0.62198 + X));
+            double pw = 100 * pabs * x / (hr * (0.62198 + x));
             double t1 = -50, t2 = 150, t3 = 0, epsilon = 1e-8;
             while (Math.Abs(t2 - t1) > 2 * epsilon) {
                 t3 = (t2 + t1) / 2.0;

@@ -26,11 +26,9 @@ namespace air_humide {
         }
         private void calcul_PS() {
             AirHumide fluid = new AirHumide();
-            double x = PE.x;
-
             // Relative humidity is recomputed from the inlet humidity ratio at the new
             // temperature.
-            PS = new PointHR("SBC", TS, fluid.hr_fct_t_x(TS, x, Pression), Pression);
+            PS = new PointHR("SBC", TS, fluid.hr_fct_t_x(TS, PE.x, Pression), Pression);
         }
         private void calcul_puissance_totale() {
             // Power is mass flow (volume per hour over vs times 3600) multiplied by the enthalpy
