@@ -75,15 +75,11 @@ namespace PointAirHumid
 
         private double pression(double altitude)
         {
-            double presion_locale;
-
             // Barometric formula: 101325 * (1 - 0.000022577 * z) ^ 5.2559, written as exp(ln(...)
             // * 5.2559). For z = 1000 m the base is 0.977423, and the result is about 0.887 *
             // 101325, roughly 89 870 Pa. Above about 44 300 m the base is zero or negative, so the
             // log gives NaN.
-            presion_locale = 101325 * Math.Exp(Math.Log(1 - 0.000022577 * altitude) * 5.2559);
-
-            return presion_locale;
+            return 101325 * Math.Exp(Math.Log(1 - 0.000022577 * altitude) * 5.2559);
 
         }
 		

@@ -56,12 +56,10 @@ namespace PointAirHumid
          private double pression(double altitude)
          {
              // la pression p en [Pa] a l'altitude est calculée suivant la formule barométrique p=p0(1-2.2577e-5 z)^5.2559
-             double p;
              // This is the barometric formula with z in metres. Exp(Log(a)*n) is a^n. For example,
              // z = 1000 gives 101325*(0.97742)^5.2559 ≈ 89875 Pa. The base becomes zero or
              // negative above about 44 300 m, and Log then gives NaN or infinity.
-             p = (101.325 * 1000) * (Math.Exp(Math.Log(1 - 2.2577 * 0.00001 * altitude) * 5.2559));
-             return p;
+             return (101.325 * 1000) * (Math.Exp(Math.Log(1 - 2.2577 * 0.00001 * altitude) * 5.2559));
 
          }
 
@@ -317,19 +315,11 @@ namespace PointAirHumid
                 //recuperer les caracteristiques du point ADP qui est l'intersection de la droite
                 //dixEntrée a T en BF avec la courbe de saturation
                 BatF = BF;
-                PointHR PE = new PointHR();
-                PointHR PS = new PointHR();
-                PointHR ADP = new PointHR();
-                PE = BF.PE;
-                PS = BF.PS;
-                ADP = BF.ADP;
-
-
 
                 // afficher les caracteristique dans le tableau
-                PE.Set_Name(Convert.ToString(PBF.Rows[0].Cells[1].Value));
-                PS.Set_Name(Convert.ToString(PBF.Rows[0].Cells[2].Value));
-                ADP.Set_Name(Convert.ToString(PBF.Rows[0].Cells[3].Value));
+                BF.PE.Set_Name(Convert.ToString(PBF.Rows[0].Cells[1].Value));
+                BF.PS.Set_Name(Convert.ToString(PBF.Rows[0].Cells[2].Value));
+                BF.ADP.Set_Name(Convert.ToString(PBF.Rows[0].Cells[3].Value));
               
                 afficher(BatF);
                 return true;

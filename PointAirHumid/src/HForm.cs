@@ -256,12 +256,10 @@ namespace PointAirHumid
 
 		private double pression (double altitude)
 		{
-			double val;
 			// Standard-atmosphere barometric formula, 101325·(1 − 2.2577e-5·z)^5.2559 in Pa. At 0
 			// m it gives 101325 Pa, and at 1000 m about 89 860 Pa. The logarithm needs 1 −
 			// 2.2577e-5·z > 0, so z must stay below about 44 290 m.
-			val = (101325 * Math.Exp(Math.Log(1-2.2577e-5*altitude)*5.2559));
-			return val;
+			return (101325 * Math.Exp(Math.Log(1-2.2577e-5*altitude)*5.2559));
 			}
 
 		private void HForm_Load(object sender, EventArgs e)

@@ -72,9 +72,7 @@ namespace PointAirHumid
             // Standard-atmosphere pressure in Pa from altitude in metres. At 0 m this gives 101325
             // Pa. At 1000 m the base is 0.9774423 and the result is about 89875 Pa. From about
             // 44331 m upward the log argument is zero or negative, so the result is not a number.
-            double p = 101325 * Math.Exp(Math.Log(1 - 0.0000225577 * altitude) * 5.2559);
-
-            return p;
+            return 101325 * Math.Exp(Math.Log(1 - 0.0000225577 * altitude) * 5.2559);
 
         }//calcul_pression_atmospherique
 
@@ -335,18 +333,8 @@ namespace PointAirHumid
 
             Mel = melange;
 
-
-
-
-      PointHR p_melange = new PointHR();
-
-            p_melange = melange.PM;
-
-
-
             p1.Set_Name(Convert.ToString(PM.Rows[0].Cells[1].Value));
             p2.Set_Name(Convert.ToString(PM.Rows[0].Cells[2].Value));
-            p_melange.Set_Name(Convert.ToString(PM.Rows[0].Cells[3].Value));
 
 
 

@@ -254,12 +254,10 @@ namespace PointAirHumid
 
         public double pression(double altitude)
         {
-			double resultat;
             // Barometric altitude formula, pressure in Pa: 101325 * (1 - 2.2577e-5 * z)^5.2559. At
             // 0 m it gives 101325; at 1000 m about 89875. The log argument reaches zero near 44290
             // m, and above that the result is NaN.
-            resultat=101325*System.Math.Exp(System.Math.Log(1-2.2577E-5 * altitude) * 5.2559);
-			return resultat;
+            return 101325*System.Math.Exp(System.Math.Log(1-2.2577E-5 * altitude) * 5.2559);
         }
 
         private void PointForm_Load( object sender, System.EventArgs e )

@@ -21,10 +21,8 @@ namespace PointAirHumid
         //calcul de la pression atmosphérique en fonction de l'altitude
         private double pression(double altitude)
         {
-            double P;
             // At altitude 0 this gives 101325 Pa; at 1000 m, about 89870 Pa.
-            P = 101325 * Math.Exp((Math.Log(1 - 2.2577e-05 * altitude)) * 5.2559);
-            return P;
+            return 101325 * Math.Exp((Math.Log(1 - 2.2577e-05 * altitude)) * 5.2559);
         }
 
         private void PointsProjet_Load(object sender, EventArgs e)

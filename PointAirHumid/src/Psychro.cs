@@ -112,8 +112,7 @@ namespace PointAirHumid
         }
         public double pression(double altitude)
         {
-            double ret = 101325.0* Math.Exp(Math.Log(1 - 0.0000225770 * altitude)*5.2559);
-            return ret;
+            return 101325.0* Math.Exp(Math.Log(1 - 0.0000225770 * altitude)*5.2559);
         }
 
         
@@ -1140,8 +1139,7 @@ namespace PointAirHumid
                 pane.ReverseTransform(mousePt, out X, out _, out Y, out Y2);
 
                 if (dragCurve != null && dragCurve.IsY2Axis) Y = Y2;
-                TextObj t = new TextObj();
-                t = startPair as TextObj;
+                TextObj t = startPair as TextObj;
                 t.Location.X = X;
                 t.Location.Y = Y;
 
