@@ -174,7 +174,7 @@ namespace PointAirHumid.Tests
             Assert.InRange(f.Point.p, 89850, 89900);
 
             Ui.Click(f, "toolStripButtonValider");
-            Assert.Equal("A", ((PointHR)f.Points.Cast<PointHR>().Single()).name);
+            Assert.Equal("A", f.Points.Cast<PointHR>().Single().name);
             Assert.True(Drawn("A"));
         }
 
@@ -188,7 +188,7 @@ namespace PointAirHumid.Tests
             Ui.Click(f, "toolStripButtonCalculer");
             Ui.Click(f, "toolStripButtonValidate");
 
-            Melange m = (Melange)f.Melanges.Cast<Melange>().Single();
+            Melange m = f.Melanges.Cast<Melange>().Single();
             PointHR p1 = new PointHR("", 30, 50, 101325), p2 = new PointHR("", 10, 80, 101325);
             double m1 = 2000 / (p1.vs * 3600), m2 = 1000 / (p2.vs * 3600);
             Assert.Equal((m1 * 30 + m2 * 10) / (m1 + m2), m.PM.t, 6);
@@ -213,7 +213,7 @@ namespace PointAirHumid.Tests
             Ui.Click(f, "toolStripButtonCalculer");
             Ui.Click(f, "toolStripButtonValidate");
 
-            BatterieChaude b = (BatterieChaude)f.Batteries.Cast<BatterieChaude>().Single();
+            BatterieChaude b = f.Batteries.Cast<BatterieChaude>().Single();
             Assert.Equal(30, b.PS.t, 6);
             Assert.Equal(b.PE.x, b.PS.x, 9);
             Assert.Equal(3600 / (b.PE.vs * 3600) * (b.PS.h - b.PE.h), b.Puissance_totale, 6);
@@ -275,7 +275,7 @@ namespace PointAirHumid.Tests
             Ui.Click(f, "toolStripButtonCalculer");
             Ui.Click(f, "toolStripButtonValidate");
 
-            Humidificateur h = (Humidificateur)f.Hums.Cast<Humidificateur>().Single();
+            Humidificateur h = f.Hums.Cast<Humidificateur>().Single();
             Assert.Equal(20, h.PS.t);
             Assert.Equal(60, h.PS.hr);
             Assert.Equal(3000 / (h.PE.vs * 3600) * (h.PS.x - h.PE.x) * 3600, Ui.Cell(f, 15, 1), 2);
@@ -292,7 +292,7 @@ namespace PointAirHumid.Tests
             Ui.Click(f, "toolStripButtonCalculer");
             Ui.Click(f, "toolStripButtonValidate");
 
-            Laveur l = (Laveur)f.Laveurs.Cast<Laveur>().Single();
+            Laveur l = f.Laveurs.Cast<Laveur>().Single();
             Assert.Equal(l.PE.h, l.PS.h, 4);
             Assert.Equal(80, l.PS.hr);
             Assert.InRange(l.PS.t, 19, 21);
@@ -317,9 +317,9 @@ namespace PointAirHumid.Tests
             Ui.Click(f, "toolStripButtonCalculer");
             Ui.Click(f, "toolStripButtonValidate");
 
-            BatterieFroide bf = (BatterieFroide)Psychro.BFForm.Batteries.Cast<BatterieFroide>().Single();
-            BatterieChaude bc = (BatterieChaude)Psychro.BCForm.Batteries.Cast<BatterieChaude>().Single();
-            Humidificateur h = (Humidificateur)Psychro.HForm.Hums.Cast<Humidificateur>().Single();
+            BatterieFroide bf = Psychro.BFForm.Batteries.Cast<BatterieFroide>().Single();
+            BatterieChaude bc = Psychro.BCForm.Batteries.Cast<BatterieChaude>().Single();
+            Humidificateur h = Psychro.HForm.Hums.Cast<Humidificateur>().Single();
             Assert.Equal(new[] { "CTA1-BF", "CTA1-BC", "CTA1-HUM" }, new[] { bf.name, bc.name, h.name });
             Assert.Same(bf.PS, bc.PE);
             Assert.Same(bc.PS, h.PE);
